@@ -41,11 +41,14 @@ namespace ZenneNo
 
             graphics = new GraphicsDeviceManager(this);
             // custom mouse pointer
-            Cursor blockcursor = NativeMethods.LoadCustomCursor("Content/cursor.cur");
             // On Windows the game window handle belongs to a Windows Forms form, and the custom
-            // cursor is set on that form.
+            // cursor is set on that form; elsewhere there is neither user32 nor a form.
+            if (System.OperatingSystem.IsWindows())
+            {
+            Cursor blockcursor = NativeMethods.LoadCustomCursor("Content/cursor.cur");
             Form gameWindow = (Form)Control.FromHandle(Window.Handle);
             gameWindow.Cursor = blockcursor;
+            }
             
 
             //screen size

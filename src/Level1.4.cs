@@ -13,10 +13,6 @@ namespace ZenneNo
     {
         #region Initialization
 
-        //This is only my Contentmanager
-        ContentManager content;
-
-
         #region Unload Content
 
         /// <summary>

@@ -1,0 +1,168 @@
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Diagnostics;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Windows.Forms;
+using Microsoft.Xna.Framework;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace ZenneNo.Tests
+{
+    /// <summary>
+    /// Runs the real game under Xvfb and plays a script in it, one step per frame. A script yields
+    /// an int to wait that many frames, or a Func&lt;bool&gt; to wait until it holds (at most 30 s).
+    /// Input goes through xdotool, as a player's would. MonoGame runs one game per process, so each
+    /// test runs again in a process of its own (this assembly's Main), where the game is played.
+    /// </summary>
+    class GameRun : GameComponent
+    {
+        readonly IEnumerator script;
+        int framesToWait;
+        Func<bool> condition;
+        Stopwatch conditionClock = new Stopwatch();
+
+        public readonly GameStateManagementGame GameUnderTest;
+        public ScreenManager Screens
+        {
+            get { return GameUnderTest.Components.OfType<ScreenManager>().Single(); }
+        }
+
+        GameRun(GameStateManagementGame game, Func<GameRun, IEnumerable> script) : base(game)
+        {
+            GameUnderTest = game;
+            this.script = script(this).GetEnumerator();
+        }
+
+        const string InOwnProcess = "ZENNENO_TEST_PROCESS";
+
+        /// <summary>
+        /// Starts the game as Program.Main does and runs the script until it ends (then the game
+        /// exits) or the game exits by itself. Called from a test, it runs that test in a process
+        /// of its own and fails with what that process printed.
+        /// </summary>
+        public static void Play(Func<GameRun, IEnumerable> script, [CallerMemberName] string test = null)
+        {
+            if (Environment.GetEnvironmentVariable(InOwnProcess) == null)
+            {
+                Type testClass = script.Method.DeclaringType;
+                while (testClass.IsNested)
+                    testClass = testClass.DeclaringType;
+                ProcessStartInfo start = new ProcessStartInfo("dotnet")
+                {
+                    ArgumentList = { typeof(GameRun).Assembly.Location, testClass.FullName, test },
+                    RedirectStandardOutput = true,
+                    RedirectStandardError = true,
+                };
+                start.Environment[InOwnProcess] = "1";
+                using (Process process = Process.Start(start))
+                {
+                    var output = process.StandardOutput.ReadToEndAsync();
+                    string errors = process.StandardError.ReadToEnd();
+                    if (!process.WaitForExit(120000))
+                        process.Kill(true);
+                    Assert.True(process.HasExited && process.ExitCode == 0, output.Result + errors);
+                }
+                return;
+            }
+            using (GameStateManagementGame game = new GameStateManagementGame())
+            {
+                game.Components.Add(new GameRun(game, script));
+                game.Run();
+            }
+        }
+
+        /// <summary>
+        /// The test's own process: runs one test method, named by its class and its name.
+        /// </summary>
+        static int Main(string[] args)
+        {
+            try
+            {
+                Type testClass = typeof(GameRun).Assembly.GetType(args[0]);
+                testClass.GetMethod(args[1]).Invoke(Activator.CreateInstance(testClass), null);
+                return 0;
+            }
+            catch (TargetInvocationException e)
+            {
+                Console.Error.WriteLine(e.InnerException);
+                return 1;
+            }
+        }
+
+        public override void Update(GameTime gameTime)
+        {
+            if (framesToWait > 0)
+            {
+                framesToWait--;
+                return;
+            }
+            if (condition != null)
+            {
+                if (!condition())
+                {
+                    if (conditionClock.Elapsed > TimeSpan.FromSeconds(30))
+                        throw new TimeoutException("a condition of the script never held");
+                    return;
+                }
+                condition = null;
+            }
+            if (!script.MoveNext())
+            {
+                Game.Exit();
+                return;
+            }
+            if (script.Current is int frames)
+                framesToWait = frames;
+            else if (script.Current is Func<bool> until)
+            {
+                condition = until;
+                conditionClock.Restart();
+            }
+        }
+
+        public T Top<T>() where T : GameScreen
+        {
+            return Screens.GetScreens().OfType<T>().LastOrDefault();
+        }
+
+        public static void Xdo(string arguments)
+        {
+            using (Process process = Process.Start(new ProcessStartInfo("xdotool", arguments) { UseShellExecute = false }))
+                process.WaitForExit();
+        }
+
+        /// <summary>
+        /// Moves the pointer over a point of the game window, then presses and releases the left
+        /// button a few frames apart.
+        /// </summary>
+        public IEnumerable Click(Point point)
+        {
+            Rectangle window = GameUnderTest.Window.ClientBounds;
+            Xdo($"mousemove {window.X + point.X} {window.Y + point.Y}");
+            yield return 3;
+            Xdo("mousedown 1");
+            yield return 3;
+            Xdo("mouseup 1");
+            yield return 3;
+        }
+
+        public static T Field<T>(object owner, string name)
+        {
+            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        /// <summary>
+        /// The achievements file as BackgroundScreen names it.
+        /// </summary>
+        public static string AchievementsFile
+        {
+            get { return Application.StartupPath + "\\achievements.txt"; }
+        }
+    }
+}
