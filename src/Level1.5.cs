@@ -666,7 +666,7 @@ namespace ZenneNo
                 #endregion
 
                 #region PauseClicked
-                // Clicking pause only sets the flag here. Nothing in this method reads it.
+                // Clicking pause only sets the flag here; HandleInput opens the pause screen.
                 if (rectPause.Contains((int)Camera2d._pos.X + mouseState.X, (int)Camera2d._pos.Y + mouseState.Y))
                 {
                     imgPause = imgPauseHover;
@@ -2842,6 +2842,23 @@ namespace ZenneNo
                 }
                 #endregion
        
+            }
+        }
+
+        /// <summary>
+        /// Opens the pause screen on the pause button, on Escape or Back/Start, or when the
+        /// controlling pad is unplugged.
+        /// </summary>
+        public override void HandleInput(InputState input)
+        {
+            int playerIndex = (int)ControllingPlayer.Value;
+            GamePadState gamePadState = input.CurrentGamePadStates[playerIndex];
+            bool gamePadDisconnected = !gamePadState.IsConnected && input.GamePadWasConnected[playerIndex];
+
+            if (input.IsPauseGame(ControllingPlayer) || gamePadDisconnected || pause)
+            {
+                this.ScreenManager.AddScreen(new LevelPauseScreen(), ControllingPlayer);
+                pause = false;
             }
         }
     }
