@@ -46,8 +46,8 @@ namespace ZenneNo
         int wifeSecondsMax = 340;
         int tooltipWife = 0, tooltipGate = 0, tooltipBarn = 0, tooltipHouse = 0, tooltipWindmillMoving = 0;
 
-        bool windmillCreated = false, houseCreated = false, barnCreated = false, mountRushmoreEnabled = false;
-        bool niagaraEnabled = false, mayanEnabled = false;
+        bool windmillCreated = false, houseCreated = false, barnCreated = false, mountRushmoreEnabled = true;
+        bool niagaraEnabled = true, mayanEnabled = true;
 
         int numberOfFields = 1;
 

@@ -726,9 +726,9 @@ namespace ZenneNo
                             imgDismiss = imgDismissTemp;
                             // Dismissing a cow refunds half of each crop cost, multiplied by the
                             // cow's health over its maximum health.
-                            Corn += Cow.corn / 2 * (c1.Health / c1.MaxHealth);
-                            Wheat += Cow.wheat / 2 * (c1.Health / c1.MaxHealth);
-                            Alfalfa += Cow.alfalfa / 2 * (c1.Health / c1.MaxHealth);
+                            Corn += Cow.corn / 2 * c1.Health / c1.MaxHealth;
+                            Wheat += Cow.wheat / 2 * c1.Health / c1.MaxHealth;
+                            Alfalfa += Cow.alfalfa / 2 * c1.Health / c1.MaxHealth;
                             cows.Remove(c1);
                             cowClickSound.Play();
                         }
@@ -843,9 +843,9 @@ namespace ZenneNo
                         {
                             clickedObject = 0;
                             imgDismiss = imgDismissTemp;
-                            Corn += Chicken.corn / 2 * (ch1.Health / ch1.MaxHealth);
-                            Wheat += Chicken.wheat / 2 * (ch1.Health / ch1.MaxHealth);
-                            Alfalfa += Chicken.alfalfa / 2 * (ch1.Health / ch1.MaxHealth);
+                            Corn += Chicken.corn / 2 * ch1.Health / ch1.MaxHealth;
+                            Wheat += Chicken.wheat / 2 * ch1.Health / ch1.MaxHealth;
+                            Alfalfa += Chicken.alfalfa / 2 * ch1.Health / ch1.MaxHealth;
                             chickens.Remove(ch1);
                             chickenClickSound.Play();
                         }
@@ -992,9 +992,9 @@ namespace ZenneNo
                         {
                             clickedObject = 0;
                             imgDismiss = imgDismissTemp;
-                            Corn += Pig.corn / 2 * (p1.Health / p1.MaxHealth);
-                            Wheat += Pig.wheat / 2 * (p1.Health / p1.MaxHealth);
-                            Alfalfa += Pig.alfalfa / 2 * (p1.Health / p1.MaxHealth);
+                            Corn += Pig.corn / 2 * p1.Health / p1.MaxHealth;
+                            Wheat += Pig.wheat / 2 * p1.Health / p1.MaxHealth;
+                            Alfalfa += Pig.alfalfa / 2 * p1.Health / p1.MaxHealth;
                             pigs.Remove(p1);
                             pigClickSound.Play();
                         }

@@ -490,6 +490,12 @@ namespace ZenneNo
             // any other wave.
             if ((waveCounter == 15) && (sacks >= 5) && (waves[waveCounter - 1].orderCounter == waves[waveCounter - 1].order.Count) && (workers.Count == 0) && (hammersmiths.Count == 0) && (sdux4s.Count == 0) && (dogroids.Count == 0) && (bosses.Count == 0))
             {
+                // A gate that took no damage earns the Gatekeeper achievement.
+                if (gate.Health == gate.MaxHealth && BackgroundScreen.achievementGateKeeper == 0)
+                {
+                    BackgroundScreen.achievementGateKeeper = 1;
+                    achievements.Add(new Achievement(imgAchievementGatekeeper, new Vector2(screenWidth - imgAchievementGatekeeper.Width - imgAchievementGatekeeper.Width / 4, camPosY)));
+                }
                 this.ScreenManager.AddScreen(new VictoryScreenLevel1(), ControllingPlayer);
             }
             if ((waveCounter == 15) && (sacks < 5) && (waves[waveCounter - 1].orderCounter == waves[waveCounter - 1].order.Count) && (workers.Count == 0) && (hammersmiths.Count == 0) && (sdux4s.Count == 0) && (dogroids.Count == 0) && (bosses.Count == 0))

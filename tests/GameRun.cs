@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -95,8 +96,17 @@ namespace ZenneNo.Tests
             }
         }
 
+        /// <summary>
+        /// Updates the screens this many times a frame, so game time runs that much faster; every
+        /// update sees the same input, as when a slow machine catches up.
+        /// </summary>
+        public int Speed = 1;
+
         public override void Update(GameTime gameTime)
         {
+            for (int i = 1; i < Speed; i++)
+                Screens.Update(gameTime);
+
             if (framesToWait > 0)
             {
                 framesToWait--;
@@ -126,6 +136,18 @@ namespace ZenneNo.Tests
             }
         }
 
+        /// <summary>
+        /// Presses a key (xdotool's name for it) in the game window, holding it for some frames.
+        /// </summary>
+        public IEnumerable Key(string key, int frames = 3)
+        {
+            Xdo("search --name ZenneNo windowfocus --sync");
+            Xdo("keydown " + key);
+            yield return frames;
+            Xdo("keyup " + key);
+            yield return 3;
+        }
+
         public T Top<T>() where T : GameScreen
         {
             return Screens.GetScreens().OfType<T>().LastOrDefault();
@@ -138,23 +160,39 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
+        /// Moves the pointer to a point of the game window. SDL sees a jump of the pointer only
+        /// with a relative move after it, so the jump lands one pixel off and steps back.
+        /// </summary>
+        public void Move(Point point)
+        {
+            Rectangle window = GameUnderTest.Window.ClientBounds;
+            Xdo($"mousemove {window.X + point.X + 1} {window.Y + point.Y} mousemove_relative -- -1 0");
+        }
+
+        /// <summary>
         /// Moves the pointer over a point of the game window, then presses and releases the left
         /// button a few frames apart.
         /// </summary>
         public IEnumerable Click(Point point)
         {
-            Rectangle window = GameUnderTest.Window.ClientBounds;
-            Xdo($"mousemove {window.X + point.X} {window.Y + point.Y}");
-            yield return 3;
+            Move(point);
+            yield return (Func<bool>)(() => Mouse.GetState().Position == point);
             Xdo("mousedown 1");
-            yield return 3;
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
+            yield return 2;
             Xdo("mouseup 1");
-            yield return 3;
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
+            yield return 2;
         }
 
         public static T Field<T>(object owner, string name)
         {
             return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+        }
+
+        public static void SetField(object owner, string name, object value)
+        {
+            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
         }
 
         /// <summary>

@@ -29,7 +29,7 @@ namespace ZenneNo.Tests
             };
         }
 
-        static Func<bool> MenuShown(GameRun run)
+        internal static Func<bool> MenuShown(GameRun run)
         {
             return () => run.Top<BackgroundScreen>() != null && run.Top<BackgroundScreen>().ScreenState == ScreenState.Active;
         }
