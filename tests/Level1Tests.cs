@@ -103,5 +103,75 @@ namespace ZenneNo.Tests
             yield return (Func<bool>)(() => field.plantTimer > 40);
             Assert.True(Level1.Corn > corn);
         }
+
+        [Fact]
+        public void MainTowerBuildsForWoodWhichGrowsTwoEveryFiveSeconds()
+        {
+            Play(Buildings);
+        }
+
+        static IEnumerable Buildings(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            foreach (object step in ClickWorld(run, level, "rectMainTower")) yield return step;
+
+            SetField(level, "wood", 14);
+            foreach (object step in ClickWorld(run, level, "rectPanelCenterTower1")) yield return step;
+            Assert.False(Field<bool>(level, "windmillCreated"));
+            Assert.Equal(14, Field<int>(level, "wood"));
+
+            SetField(level, "wood", 80);
+            foreach (object step in ClickWorld(run, level, "rectPanelCenterTower1")) yield return step;
+            Assert.True(Field<bool>(level, "windmillCreated"));
+            Assert.Equal(65, Field<int>(level, "wood"));
+            foreach (object step in ClickWorld(run, level, "rectPanelCenterTower2")) yield return step;
+            Assert.True(Field<bool>(level, "houseCreated"));
+            foreach (object step in ClickWorld(run, level, "rectPanelCenterTower3")) yield return step;
+            Assert.True(Field<bool>(level, "barnCreated"));
+            Assert.Equal(30, Field<int>(level, "wood"));
+            for (int field = 2; field <= 4; field++)
+            {
+                foreach (object step in ClickWorld(run, level, "rectPanelCenterTower4")) yield return step;
+                Assert.Equal(field, Field<int>(level, "numberOfFields"));
+            }
+            Assert.Equal(0, Field<int>(level, "wood"));
+
+            run.Speed = 10;
+            yield return (Func<bool>)(() => Field<int>(level, "wood") == 2);
+            TimeSpan grown = Field<TimeSpan>(level, "currentTotalGameTime");
+            yield return (Func<bool>)(() => Field<int>(level, "wood") == 4);
+            Assert.Equal(5, (int)Math.Round((Field<TimeSpan>(level, "currentTotalGameTime") - grown).TotalSeconds));
+        }
+
+        [Fact]
+        public void WindmillTurnsFiveWheatIntoASackThenCoolsDown()
+        {
+            Play(Windmill);
+        }
+
+        static IEnumerable Windmill(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            SetField(level, "windmillCreated", true);
+            foreach (object step in ClickWorld(run, level, "rectWindmillBody")) yield return step;
+            int sacks = Field<int>(level, "sacks");
+            int wheat = Level1.Wheat;
+
+            foreach (object step in ClickWorld(run, level, "rectWindmillMill")) yield return step;
+            Assert.Equal(sacks + 1, Field<int>(level, "sacks"));
+            Assert.Equal(wheat - 5, Level1.Wheat);
+            foreach (object step in ClickWorld(run, level, "rectWindmillMill")) yield return step;
+            Assert.Equal(sacks + 1, Field<int>(level, "sacks"));
+
+            run.Speed = 10;
+            yield return (Func<bool>)(() => Field<bool>(level, "millButtonClickEnable"));
+            run.Speed = 1;
+            foreach (object step in ClickWorld(run, level, "rectWindmillMill")) yield return step;
+            Assert.Equal(sacks + 2, Field<int>(level, "sacks"));
+        }
     }
 }
