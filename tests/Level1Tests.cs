@@ -173,5 +173,115 @@ namespace ZenneNo.Tests
             foreach (object step in ClickWorld(run, level, "rectWindmillMill")) yield return step;
             Assert.Equal(sacks + 2, Field<int>(level, "sacks"));
         }
+
+        [Fact]
+        public void MessageBookOpensPagesAndCloses()
+        {
+            Play(MessageBook);
+        }
+
+        static IEnumerable MessageBook(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            Rectangle book = Field<Rectangle>(level, "rectLeftPopUp");
+            Assert.Equal(Camera2d._pos.X + 50, book.Right);
+
+            foreach (object step in run.Click(new Point(25, OnScreen(book).Y))) yield return step;
+            yield return (Func<bool>)(() => level.readyToClose);
+            Assert.Equal((int)Camera2d._pos.X, Field<Rectangle>(level, "rectLeftPopUp").X);
+
+            foreach (object step in ClickWorld(run, level, "rectLeftPopUpNext")) yield return step;
+            Assert.Equal(1, level.messagePosition);
+            foreach (object step in ClickWorld(run, level, "rectLeftPopUpPrevious")) yield return step;
+            Assert.Equal(0, level.messagePosition);
+            foreach (object step in ClickWorld(run, level, "rectLeftPopUpPrevious")) yield return step;
+            Assert.Equal(0, level.messagePosition);
+
+            foreach (object step in ClickWorld(run, level, "rectLeftPopUp")) yield return step;
+            yield return (Func<bool>)(() => Level1.readyToOpen);
+            Assert.Equal(Camera2d._pos.X + 50, Field<Rectangle>(level, "rectLeftPopUp").Right);
+        }
+
+        [Fact]
+        public void EachQuizBookOpensOnceAndARightAnswerAddsTwoKnowledge()
+        {
+            Play(QuizBooks);
+        }
+
+        static IEnumerable QuizBooks(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            foreach (object step in Quiz<MountRushmoreQuizScreenLevel1>(run, level, "rectMountRushmore", new Vector2(700, 1))) yield return step;
+            foreach (object step in Quiz<NiagaraScreenLevel1>(run, level, "rectNiagara", new Vector2(720, 1))) yield return step;
+            foreach (object step in Quiz<MayanScreenLevel1>(run, level, "rectMayan", new Vector2(720, 521))) yield return step;
+            Assert.Equal(16, Level1.knowledge);
+        }
+
+        /// <summary>
+        /// Opens a book's quiz, reads the facts, gives the right answer and closes it with OK;
+        /// then the book no longer opens.
+        /// </summary>
+        static IEnumerable Quiz<T>(GameRun run, Level1 level, string book, Vector2 camera) where T : GameScreen
+        {
+            Camera2d._pos = camera;
+            yield return 2;
+            int knowledge = Level1.knowledge;
+            foreach (object step in ClickWorld(run, level, book)) yield return step;
+            T quiz = run.Top<T>();
+            Assert.NotNull(quiz);
+            Assert.False(level.IsActive);
+            yield return 30;
+
+            foreach (object step in run.Click(Field<Rectangle>(quiz, "rectNext").Center)) yield return step;
+            string answer = "rect" + "ABCD"[Field<int>(quiz, "questionAnswer") - 1];
+            foreach (object step in run.Click(Field<Rectangle>(quiz, answer).Center)) yield return step;
+            Assert.Equal(knowledge + 2, Level1.knowledge);
+            foreach (object step in run.Click(Field<Rectangle>(quiz, "rectOk").Center)) yield return step;
+            Assert.Null(run.Top<T>());
+            Assert.True(level.IsActive);
+
+            foreach (object step in ClickWorld(run, level, book)) yield return step;
+            Assert.Null(run.Top<T>());
+        }
+
+        [Fact]
+        public void DefenceStartsAfterFiftySecondsOfIdleMillThenWavesHurtTheGate()
+        {
+            Play(Defence);
+        }
+
+        static IEnumerable Defence(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            run.Speed = 10;
+            yield return (Func<bool>)(() => run.Top<DialogScreenLevel1>() != null);
+            run.Speed = 1;
+            yield return 1;
+            Assert.InRange(Field<TimeSpan>(level, "currentTotalGameTime").TotalSeconds, 50, 52);
+            Assert.True(level.defenseStarted);
+            Assert.Equal(6, Field<List<Microsoft.Xna.Framework.Graphics.Texture2D>>(level, "messages").Count);
+            Assert.False(Field<bool>(level, "mountRushmoreEnabled") || Field<bool>(level, "niagaraEnabled") || Field<bool>(level, "mayanEnabled"));
+            Assert.False(level.IsActive);
+            yield return 30;
+            foreach (object step in run.Click(Field<Rectangle>(run.Top<DialogScreenLevel1>(), "rectOk").Center)) yield return step;
+            Assert.Null(run.Top<DialogScreenLevel1>());
+
+            SetField(level, "sacks", 50);
+            run.Speed = 20;
+            yield return (Func<bool>)(() => Field<List<Worker>>(level, "workers").Count == 1);
+            Assert.Equal(1, level.waveCounter);
+            SetField(level, "wavesTime", TimeSpan.FromMinutes(15));
+            yield return (Func<bool>)(() => Field<List<Boss>>(level, "bosses").Count == 1 && Field<List<Dogroid>>(level, "dogroids").Count == 1);
+            Assert.Equal(15, level.waveCounter);
+            Assert.Equal(3, Field<List<Hammersmith>>(level, "hammersmiths").Count);
+            Assert.Single(Field<List<SDUX4>>(level, "sdux4s"));
+            Gate gate = Field<Gate>(level, "gate");
+            yield return (Func<bool>)(() => gate.Health < gate.MaxHealth);
+        }
     }
 }
