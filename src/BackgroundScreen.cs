@@ -342,6 +342,48 @@ namespace ZenneNo
                     imgStartGame = imgStartGameTemp;
                 }
 
+                if (rectOptions.Contains(mouseState.X, mouseState.Y))
+                {
+                    imgOptions = imgOptionsHover;
+                    if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
+                    {
+                        ScreenManager.AddScreen(new OptionsScreen(), PlayerIndex.One);
+                    }
+                    previousMouseState = mouseState;
+                }
+                else
+                {
+                    imgOptions = imgOptionsTemp;
+                }
+
+                if (rectAchievements.Contains(mouseState.X, mouseState.Y))
+                {
+                    imgAchievements = imgAchievementsHover;
+                    if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
+                    {
+                        ScreenManager.AddScreen(new AchievementsScreen(), PlayerIndex.One);
+                    }
+                    previousMouseState = mouseState;
+                }
+                else
+                {
+                    imgAchievements = imgAchievementsTemp;
+                }
+
+                if (rectEncyclopedia.Contains(mouseState.X, mouseState.Y))
+                {
+                    imgEncyclopedia = imgEncyclopediaHover;
+                    if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
+                    {
+                        ScreenManager.AddScreen(new EncyclopediaScreen(), PlayerIndex.One);
+                    }
+                    previousMouseState = mouseState;
+                }
+                else
+                {
+                    imgEncyclopedia = imgEncyclopediaTemp;
+                }
+
                
                 if (rectExit.Contains(mouseState.X, mouseState.Y))
                 {
@@ -407,6 +449,9 @@ namespace ZenneNo
             spriteBatch.Draw(backgroundTexture, fullscreen, new Color(TransitionAlpha, TransitionAlpha, TransitionAlpha));
             spriteBatch.Draw(imgMan, rectMan, Color.White);
             spriteBatch.Draw(imgStartGame, rectStartGame, Color.White);
+            spriteBatch.Draw(imgOptions, rectOptions, Color.White);
+            spriteBatch.Draw(imgAchievements, rectAchievements, Color.White);
+            spriteBatch.Draw(imgEncyclopedia, rectEncyclopedia, Color.White);
             // Drawn at the rectangle's corner at natural size, so the hover texture's own size is
             // used rather than the hit rectangle.
             spriteBatch.Draw(imgExit, new Vector2(rectExit.X, rectExit.Y), Color.White);

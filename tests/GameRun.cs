@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -139,7 +140,8 @@ namespace ZenneNo.Tests
 
         /// <summary>
         /// Moves the pointer over a point of the game window, then presses and releases the left
-        /// button a few frames apart.
+        /// button, each held until the game has read it: a busy machine runs several frames
+        /// before the game reads new input.
         /// </summary>
         public IEnumerable Click(Point point)
         {
@@ -147,9 +149,11 @@ namespace ZenneNo.Tests
             Xdo($"mousemove {window.X + point.X} {window.Y + point.Y}");
             yield return 3;
             Xdo("mousedown 1");
-            yield return 3;
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
+            yield return 1;
             Xdo("mouseup 1");
-            yield return 3;
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
+            yield return 1;
         }
 
         public static T Field<T>(object owner, string name)

@@ -29,12 +29,12 @@ namespace ZenneNo.Tests
             };
         }
 
-        static Func<bool> MenuShown(GameRun run)
+        internal static Func<bool> MenuShown(GameRun run)
         {
             return () => run.Top<BackgroundScreen>() != null && run.Top<BackgroundScreen>().ScreenState == ScreenState.Active;
         }
 
-        static Point Centre(object screen, string rectangle)
+        internal static Point Centre(object screen, string rectangle)
         {
             return Field<Rectangle>(screen, rectangle).Center;
         }
