@@ -137,15 +137,18 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Presses a key (xdotool's name for it) in the game window, holding it for some frames.
+        /// Presses a key in the game window, holding it from the frame the game reads it for some
+        /// frames, then releases it and waits until the game reads that too.
         /// </summary>
-        public IEnumerable Key(string key, int frames = 3)
+        public IEnumerable Key(Keys key, int frames = 1)
         {
-            Xdo("search --name ZenneNo windowfocus --sync");
-            Xdo("keydown " + key);
+            string name = key == Keys.Enter ? "Return" : key.ToString();
+            Xdo("keydown " + name);
+            yield return (Func<bool>)(() => Keyboard.GetState().IsKeyDown(key));
             yield return frames;
-            Xdo("keyup " + key);
-            yield return 3;
+            Xdo("keyup " + name);
+            yield return (Func<bool>)(() => Keyboard.GetState().IsKeyUp(key));
+            yield return 1;
         }
 
         public T Top<T>() where T : GameScreen
@@ -160,23 +163,26 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Moves the pointer to a point of the game window. SDL sees a jump of the pointer only
-        /// with a relative move after it, so the jump lands one pixel off and steps back.
+        /// Moves the pointer to a point of the game window and waits until the game reads it
+        /// there. SDL sees a jump of the pointer only with a relative move after it, so the jump
+        /// lands one pixel off and steps back.
         /// </summary>
-        public void Move(Point point)
+        public IEnumerable Move(Point point)
         {
             Rectangle window = GameUnderTest.Window.ClientBounds;
             Xdo($"mousemove {window.X + point.X + 1} {window.Y + point.Y} mousemove_relative -- -1 0");
+            yield return (Func<bool>)(() => Mouse.GetState().Position == point);
+            yield return 1;
         }
 
         /// <summary>
         /// Moves the pointer over a point of the game window, then presses and releases the left
-        /// button a few frames apart.
+        /// button, each held until the game has read it.
         /// </summary>
         public IEnumerable Click(Point point)
         {
-            Move(point);
-            yield return (Func<bool>)(() => Mouse.GetState().Position == point);
+            foreach (object step in Move(point))
+                yield return step;
             Xdo("mousedown 1");
             yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
             yield return 2;

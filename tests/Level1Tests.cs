@@ -3,6 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 using static ZenneNo.Tests.GameRun;
 
@@ -48,16 +49,15 @@ namespace ZenneNo.Tests
             foreach (object step in EnterLevel1(run)) yield return step;
             Assert.Equal(new Vector2(360, 261), Camera2d._pos);
 
-            foreach (object step in run.Key("Right", 60)) yield return step;
-            foreach (object step in run.Key("Down", 60)) yield return step;
+            foreach (object step in run.Key(Keys.Right, 60)) yield return step;
+            foreach (object step in run.Key(Keys.Down, 60)) yield return step;
             Assert.Equal(new Vector2(2000 - 1280, 521), Camera2d._pos);
 
-            run.Move(new Point(0, 300));
+            foreach (object step in run.Move(new Point(0, 300))) yield return step;
             yield return 100;
-            run.Move(new Point(640, 0));
+            foreach (object step in run.Move(new Point(640, 0))) yield return step;
             yield return 100;
             Assert.Equal(new Vector2(0, 1), Camera2d._pos);
-            run.Move(new Point(640, 360));
         }
     
         [Fact]

@@ -34,7 +34,7 @@ namespace ZenneNo.Tests
             return () => run.Top<BackgroundScreen>() != null && run.Top<BackgroundScreen>().ScreenState == ScreenState.Active;
         }
 
-        static Point Centre(object screen, string rectangle)
+        internal static Point Centre(object screen, string rectangle)
         {
             return Field<Rectangle>(screen, rectangle).Center;
         }
