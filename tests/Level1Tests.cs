@@ -283,5 +283,137 @@ namespace ZenneNo.Tests
             Gate gate = Field<Gate>(level, "gate");
             yield return (Func<bool>)(() => gate.Health < gate.MaxHealth);
         }
+
+        [Fact]
+        public void PauseButtonFreezesTheLevelUnderThePauseScreenUntilResume()
+        {
+            Play(Pause);
+        }
+
+        static IEnumerable Pause(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            foreach (object step in ClickWorld(run, level, "rectPause")) yield return step;
+            LevelPauseScreen pause = run.Top<LevelPauseScreen>();
+            Assert.NotNull(pause);
+            TimeSpan time = Field<TimeSpan>(level, "currentTotalGameTime");
+            yield return 30;
+            Assert.Equal(time, Field<TimeSpan>(level, "currentTotalGameTime"));
+
+            foreach (object step in run.Click(Field<Rectangle>(pause, "rectResume").Center)) yield return step;
+            Assert.Null(run.Top<LevelPauseScreen>());
+            Assert.True(level.IsActive);
+            yield return 5;
+            Assert.True(Field<TimeSpan>(level, "currentTotalGameTime") > time);
+        }
+
+        /// <summary>
+        /// Waits for the game-over pop-up and clicks its OK, which returns to the menu.
+        /// </summary>
+        static IEnumerable GameOverToMenu(GameRun run)
+        {
+            yield return (Func<bool>)(() => run.Top<GameOverScreenLevel1>() != null);
+            yield return 30;
+            foreach (object step in run.Click(Field<Rectangle>(run.Top<GameOverScreenLevel1>(), "rectOk").Center)) yield return step;
+            yield return MenuTests.MenuShown(run);
+            Assert.Single(run.Screens.GetScreens());
+        }
+
+        [Fact]
+        public void GameIsOverWhenTheSacksRunOutTheGateFallsOrTheLastWaveEndsShortOfSacks()
+        {
+            Play(GameOver);
+        }
+
+        static IEnumerable GameOver(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            SetField(level, "sacks", 0);
+            run.Speed = 10;
+            yield return (Func<bool>)(() => Field<TimeSpan>(level, "currentTotalGameTime").TotalSeconds > 59);
+            Assert.Null(run.Top<GameOverScreenLevel1>());
+            run.Speed = 1;
+            foreach (object step in GameOverToMenu(run)) yield return step;
+
+            foreach (object step in EnterLevel1(run)) yield return step;
+            level = run.Top<Level1>();
+            level.defenseStarted = true;
+            Field<Gate>(level, "gate").Health = 0;
+            foreach (object step in GameOverToMenu(run)) yield return step;
+
+            foreach (object step in EnterLevel1(run)) yield return step;
+            level = run.Top<Level1>();
+            level.defenseStarted = true;
+            SetField(level, "sacks", 4);
+            foreach (object step in ClearLastWave(level)) yield return step;
+            foreach (object step in GameOverToMenu(run)) yield return step;
+        }
+
+        /// <summary>
+        /// Brings the level to wave 15 with every enemy of it spawned and gone.
+        /// </summary>
+        static IEnumerable ClearLastWave(Level1 level)
+        {
+            SetField(level, "wavesTime", TimeSpan.FromMinutes(15));
+            yield return 2;
+            Assert.Equal(15, level.waveCounter);
+            Wave last = Field<List<Wave>>(level, "waves")[14];
+            last.orderCounter = last.order.Count;
+        }
+
+        [Fact]
+        public void VictoryWithFiveSacksWritesLevelsAndAwardsGatekeeperThenReturnsToTheMenu()
+        {
+            string levels = System.Windows.Forms.Application.StartupPath + "\\levels.txt";
+            System.IO.File.Delete(levels);
+            System.IO.File.WriteAllLines(AchievementsFile, Enumerable.Repeat("0", 11));
+            Play(Victory);
+            Assert.Equal(new[] { "11" }, System.IO.File.ReadAllLines(levels));
+        }
+
+        static IEnumerable Victory(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            SetField(level, "sacks", 6);
+            foreach (object step in ClearLastWave(level)) yield return step;
+            yield return (Func<bool>)(() => run.Top<VictoryScreenLevel1>() != null);
+            Assert.Equal(1, BackgroundScreen.achievementGateKeeper);
+            Assert.Single(Field<List<Achievement>>(level, "achievements"));
+            yield return 30;
+            foreach (object step in run.Click(Field<Rectangle>(run.Top<VictoryScreenLevel1>(), "rectOk").Center)) yield return step;
+            yield return MenuTests.MenuShown(run);
+        }
+
+        [Fact]
+        public void AchievementEarnedInPlayShowsItsBannerAndIsSavedByExit()
+        {
+            System.IO.File.WriteAllLines(AchievementsFile, Enumerable.Repeat("0", 11));
+            Play(Achievements);
+            Assert.Equal("1", System.IO.File.ReadAllLines(AchievementsFile)[2]);
+        }
+
+        static IEnumerable Achievements(GameRun run)
+        {
+            foreach (object step in EnterLevel1(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            level.defenseStarted = true;
+            Level1.Alfalfa = 500;
+            yield return 2;
+            Assert.Equal(1, BackgroundScreen.achievementGreenGreenEverywhere);
+            Assert.Single(Field<List<Achievement>>(level, "achievements"));
+
+            foreach (object step in ClickWorld(run, level, "rectPause")) yield return step;
+            foreach (object step in run.Click(Field<Rectangle>(run.Top<LevelPauseScreen>(), "rectMainMenu").Center)) yield return step;
+            yield return MenuTests.MenuShown(run);
+            Assert.Equal(1, BackgroundScreen.achievementGreenGreenEverywhere);
+            foreach (object step in run.Click(MenuTests.Centre(run.Top<BackgroundScreen>(), "rectExit"))) yield return step;
+            yield return 60;
+            Assert.Fail("the game is still running after Exit");
+        }
     }
 }
