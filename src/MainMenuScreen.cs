@@ -34,7 +34,7 @@ namespace ZenneNo
 
         void OptionsMenuEntrySelected(object sender, PlayerIndexEventArgs e)
         {
-            ScreenManager.AddScreen(new OptionsMenuScreen(), e.PlayerIndex);
+            ScreenManager.AddScreen(new OptionsScreen(), e.PlayerIndex);
         }
 
         /// <summary>
