@@ -151,6 +151,18 @@ namespace ZenneNo.Tests
             yield return 1;
         }
 
+        /// <summary>
+        /// Presses the keys in turn.
+        /// </summary>
+        public IEnumerable Press(params Keys[] keys)
+        {
+            foreach (Keys key in keys)
+            {
+                foreach (object step in Key(key))
+                    yield return step;
+            }
+        }
+
         public T Top<T>() where T : GameScreen
         {
             return Screens.GetScreens().OfType<T>().LastOrDefault();

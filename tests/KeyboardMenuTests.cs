@@ -34,23 +34,6 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Presses the keys in turn, each held down until the game has seen it. xdotool's keys go
-        /// to the window with the X input focus, so the game window takes it first.
-        /// </summary>
-        static IEnumerable Press(params Keys[] keys)
-        {
-            Xdo("search --name ZenneNo windowfocus --sync");
-            foreach (Keys key in keys)
-            {
-                string name = key == Keys.Enter ? "Return" : key.ToString();
-                Xdo("keydown " + name);
-                yield return (Func<bool>)(() => Keyboard.GetState().IsKeyDown(key));
-                Xdo("keyup " + name);
-                yield return (Func<bool>)(() => Keyboard.GetState().IsKeyUp(key));
-            }
-        }
-
-        /// <summary>
         /// Hands the back buffer to Next after the screens have drawn the next frame.
         /// </summary>
         class BackBuffer : DrawableGameComponent
@@ -110,10 +93,10 @@ namespace ZenneNo.Tests
             yield return (Func<bool>)(() => backBuffer.Next == null);
 
             Assert.Equal(0, MenuField<int>(menu, "selectedEntry"));
-            foreach (object step in Press(Keys.Up))
+            foreach (object step in run.Press(Keys.Up))
                 yield return step;
             Assert.Equal(2, MenuField<int>(menu, "selectedEntry"));
-            foreach (object step in Press(Keys.Down))
+            foreach (object step in run.Press(Keys.Down))
                 yield return step;
             Assert.Equal(0, MenuField<int>(menu, "selectedEntry"));
         }
@@ -129,7 +112,7 @@ namespace ZenneNo.Tests
             foreach (object step in OpenMainMenu(run))
                 yield return step;
             MainMenuScreen menu = run.Top<MainMenuScreen>();
-            foreach (object step in Press(Keys.Down, Keys.Enter))
+            foreach (object step in run.Press(Keys.Down, Keys.Enter))
                 yield return step;
             OptionsScreen options = run.Top<OptionsScreen>();
             Assert.Same(options, run.Screens.GetScreens().Last());
@@ -137,7 +120,7 @@ namespace ZenneNo.Tests
             // Its OK button is the mouse's, and OptionsScreen's own: the test takes it off instead.
             run.Screens.RemoveScreen(options);
             yield return (Func<bool>)(() => menu.ScreenState == ScreenState.Active);
-            foreach (object step in Press(Keys.Up, Keys.Enter))
+            foreach (object step in run.Press(Keys.Up, Keys.Enter))
                 yield return step;
             Assert.NotNull(run.Top<LoadingScreen>());
             yield return (Func<bool>)(() => run.Top<Level1>() != null && run.Top<Level1>().ScreenState == ScreenState.Active);
@@ -155,20 +138,20 @@ namespace ZenneNo.Tests
             foreach (object step in OpenMainMenu(run))
                 yield return step;
             MainMenuScreen menu = run.Top<MainMenuScreen>();
-            foreach (object step in Press(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.IsType<MessageBoxScreen>(run.Screens.GetScreens().Last());
 
             // The box is on top, so this Escape is its cancel and not the menu's.
-            foreach (object step in Press(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.Same(menu, run.Screens.GetScreens().Single());
             yield return (Func<bool>)(() => menu.ScreenState == ScreenState.Active);
 
-            foreach (object step in Press(Keys.Up, Keys.Enter))
+            foreach (object step in run.Press(Keys.Up, Keys.Enter))
                 yield return step;
             Assert.IsType<MessageBoxScreen>(run.Screens.GetScreens().Last());
-            foreach (object step in Press(Keys.Enter))
+            foreach (object step in run.Press(Keys.Enter))
                 yield return step;
             yield return 60;
             Assert.Fail("the game is still running after the exit was accepted");

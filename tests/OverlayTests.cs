@@ -122,21 +122,21 @@ namespace ZenneNo.Tests
             LoadingScreen.Load(run.Screens, true, PlayerIndex.One, new Level1());
             yield return (Func<bool>)(() => run.Top<Level1>() != null && run.Top<Level1>().ScreenState == ScreenState.Active);
 
-            foreach (object step in run.Key(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.NotNull(run.Top<LevelPauseScreen>());
             foreach (object step in run.Click(Centre(run.Top<LevelPauseScreen>(), "rectResume")))
                 yield return step;
             Assert.Null(run.Top<LevelPauseScreen>());
 
-            foreach (object step in run.Key(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.NotNull(run.Top<LevelPauseScreen>());
-            foreach (object step in run.Key(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.Null(run.Top<LevelPauseScreen>());
 
-            foreach (object step in run.Key(Keys.Escape))
+            foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             LevelPauseScreen pause = run.Top<LevelPauseScreen>();
             foreach (object step in run.Click(Centre(pause, "rectAchievements")))
