@@ -8,6 +8,7 @@ using System.Reflection;
 using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 using Microsoft.Xna.Framework;
+using Microsoft.Xna.Framework.Input;
 using Xunit;
 
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
@@ -138,17 +139,34 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Moves the pointer over a point of the game window, then presses and releases the left
-        /// button a few frames apart.
+        /// Moves the pointer over a point of the game window and waits until the game has it. The
+        /// game (SDL under Xvfb) reads the pointer again only after a relative move, so the pointer
+        /// is nudged there and back.
         /// </summary>
-        public IEnumerable Click(Point point)
+        public IEnumerable MoveTo(Point point)
         {
             Rectangle window = GameUnderTest.Window.ClientBounds;
             Xdo($"mousemove {window.X + point.X} {window.Y + point.Y}");
+            Xdo("mousemove_relative 1 0");
+            Xdo("mousemove_relative -- -1 0");
+            yield return (Func<bool>)(() => Mouse.GetState().Position == point);
             yield return 3;
+        }
+
+        /// <summary>
+        /// Moves the pointer over a point of the game window, then presses and releases the left
+        /// button a few frames apart. A slow machine handles the window's events once for several
+        /// frames, so each step waits until the game has it.
+        /// </summary>
+        public IEnumerable Click(Point point)
+        {
+            foreach (object step in MoveTo(point))
+                yield return step;
             Xdo("mousedown 1");
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
             yield return 3;
             Xdo("mouseup 1");
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
             yield return 3;
         }
 
