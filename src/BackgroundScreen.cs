@@ -330,7 +330,7 @@ namespace ZenneNo
                     if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
                     {
                         MediaPlayer.Stop();
-                        LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new Level1());
+                        LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new LevelMapChooserScreen());
                       }
                     // previousMouseState is updated only while the pointer is over a button, so a
                     // press that starts elsewhere and is released over a button still reads as the

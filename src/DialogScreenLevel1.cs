@@ -26,6 +26,10 @@ namespace ZenneNo
 
         Texture2D imgDialogText;
         Rectangle rectDialogText;
+        /// <summary>
+        /// The text image drawn on the pop-up; another level's pop-up names its own.
+        /// </summary>
+        protected string dialogText = "MenuItems/dialogText";
 
         /// <summary>
         /// These initialisers read the input at construction, so the first Update compares against
@@ -62,7 +66,7 @@ namespace ZenneNo
             imgOkTemp = imgOk =content.Load<Texture2D>("MenuItems/ok");
             imgOkHover =content.Load<Texture2D>("MenuItems/okHover");
 
-            imgDialogText = content.Load<Texture2D>("MenuItems/dialogText");
+            imgDialogText = content.Load<Texture2D>(dialogText);
 
             //---------rectangles
             viewport = ScreenManager.GraphicsDevice.Viewport;

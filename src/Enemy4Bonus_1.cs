@@ -86,8 +86,9 @@ namespace ZenneNo
                 vectMissile.Y += missileSpeed;
 
                 // 610 is the ground line; the hit test uses the missile rectangle at its landing
-                // position only, not along its path.
-                if (vectMissile.Y >= 610)
+                // position only, not along its path. A shell fired upward (negative speed)
+                // reaches the line from below.
+                if (missileSpeed > 0 ? vectMissile.Y >= 610 : vectMissile.Y <= 610)
                 {
                     if (tractorAnimation.destinationRect.Intersects(new Rectangle((int)vectMissile.X, (int)vectMissile.Y, imgMissile.Width, imgMissile.Height)))
                     {

@@ -15,6 +15,10 @@ namespace ZenneNo
         ContentManager content;
         VideoPlayer videoPlayer = new VideoPlayer();
         Video myVideoFile;
+        /// <summary>
+        /// The clip to play; a level's intro names its own.
+        /// </summary>
+        protected string clip = "MenuItems/Intro";
         public MouseState mouseState = Mouse.GetState();
         public MouseState previousMouseState = Mouse.GetState();
 
@@ -29,7 +33,7 @@ namespace ZenneNo
             if(content == null)
                 content = new ContentManager(ScreenManager.Game.Services, "Content");
 
-            myVideoFile = content.Load<Video>("MenuItems/Intro");
+            myVideoFile = content.Load<Video>(clip);
             videoPlayer.Play(myVideoFile);
         }
 
@@ -47,7 +51,15 @@ namespace ZenneNo
             // Any state other than Playing, including the video's end, starts the switch. The
             // check runs every frame until this screen is removed.
             if (videoPlayer.State != MediaState.Playing)
-                LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new BackgroundScreen());
+                VideoEnded();
+        }
+
+        /// <summary>
+        /// Moves on once the clip has ended: to the menu here, to its level in a level's intro.
+        /// </summary>
+        protected virtual void VideoEnded()
+        {
+            LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new BackgroundScreen());
         }
 
         public override void Draw(GameTime gameTime)

@@ -368,6 +368,7 @@ namespace ZenneNo
 				
 				if(tractorAnimation.Position.X >= 2000)
 				{
+					BackgroundScreen.achievementMadeIt = 1;
 					this.ScreenManager.AddScreen(new Level1DeliveryCongradulationsScreen(), ControllingPlayer);
 				}					
 			}

@@ -120,11 +120,6 @@ namespace ZenneNo
         {
             TransitionOnTime = TimeSpan.FromSeconds(0.5);
             TransitionOffTime = TimeSpan.FromSeconds(0.5);
-            if (MediaPlayer.State != MediaState.Playing)
-            {
-                MediaPlayer.Play(mainMenuSound);
-                MediaPlayer.IsRepeating = true;
-            }
         }
 
 
@@ -174,6 +169,12 @@ namespace ZenneNo
             imgPadlock = content.Load<Texture2D>("MenuItems/padLock");
             imgPath = content.Load<Texture2D>("MenuItems/path");
             mainMenuSound = content.Load<Song>("Sounds/mainMenuSound");
+            // Played once loaded: the menu's Start stops its music before opening the map.
+            if (MediaPlayer.State != MediaState.Playing)
+            {
+                MediaPlayer.Play(mainMenuSound);
+                MediaPlayer.IsRepeating = true;
+            }
 
             // Centres the logo horizontally, 50 pixels from the top.
             vectSaveTheWorldLogo.X = (ScreenManager.GraphicsDevice.Viewport.Width / 2) - (imgSaveTheWorldLogo.Width / 2);

@@ -25,6 +25,10 @@ namespace ZenneNo
         Rectangle rectPopUp, rectOk;
         Texture2D imgOk, imgOkTemp, imgOkHover;
         public MouseState mouseState = Mouse.GetState(), previousMouseState = Mouse.GetState();
+        /// <summary>
+        /// Whether OK saves the map's progress (11, which unlocks the bonus level) to levels.txt.
+        /// </summary>
+        protected bool savesProgress = true;
         
 
         public VictoryScreenLevel1()
@@ -69,14 +73,17 @@ namespace ZenneNo
                 // the pointer is over OK.
                 if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
                 {
-                    // FileMode.Create creates or overwrites levels.txt in the executable's folder,
-                    // so the file ends up holding just the single line 11.
-                    FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "\\levels.txt", FileMode.Create);
-                    StreamWriter streamWriter = new StreamWriter(fs);
-                    streamWriter.WriteLine(11);
-                    // Closing the writer flushes the line before the file is released.
-                    streamWriter.Close();
-                    fs.Close();
+                    if (savesProgress)
+                    {
+                        // FileMode.Create creates or overwrites levels.txt in the executable's folder,
+                        // so the file ends up holding just the single line 11.
+                        FileStream fs = new FileStream(System.Windows.Forms.Application.StartupPath + "\\levels.txt", FileMode.Create);
+                        StreamWriter streamWriter = new StreamWriter(fs);
+                        streamWriter.WriteLine(11);
+                        // Closing the writer flushes the line before the file is released.
+                        streamWriter.Close();
+                        fs.Close();
+                    }
                     // This popup is removed before the background screen is loaded through
                     // LoadingScreen.
                     this.ScreenManager.RemoveScreen(this);

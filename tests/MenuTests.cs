@@ -117,7 +117,7 @@ namespace ZenneNo.Tests
         }
 
         [Fact]
-        public void StartGameStopsTheMusicAndLoadsLevel1()
+        public void StartGameStopsTheMusicAndOpensTheMap()
         {
             Play(StartGame);
         }
@@ -125,14 +125,17 @@ namespace ZenneNo.Tests
         static IEnumerable StartGame(GameRun run)
         {
             yield return MenuShown(run);
-            Assert.Equal(MediaState.Playing, MediaPlayer.State);
+            // The placeholder song lasts 0.2 s and the player reports Stopped for a moment between
+            // two loops, so which song is on is checked rather than the player's state.
+            Assert.Same(Field<Song>(run.Top<BackgroundScreen>(), "mainMenuSound"), MediaPlayer.Queue.ActiveSong);
             foreach (object step in run.Click(Centre(run.Top<BackgroundScreen>(), "rectStartGame")))
                 yield return step;
             Assert.NotNull(run.Top<LoadingScreen>());
             Assert.NotEqual(MediaState.Playing, MediaPlayer.State);
 
-            yield return (Func<bool>)(() => run.Top<Level1>() != null && run.Top<Level1>().ScreenState == ScreenState.Active);
+            yield return (Func<bool>)(() => run.Top<LevelMapChooserScreen>() != null && run.Top<LevelMapChooserScreen>().ScreenState == ScreenState.Active);
             Assert.Single(run.Screens.GetScreens());
+            Assert.Same(Field<Song>(run.Top<LevelMapChooserScreen>(), "mainMenuSound"), MediaPlayer.Queue.ActiveSong);
             yield return 10;
         }
     }
