@@ -203,14 +203,25 @@ namespace ZenneNo.Tests
             yield return 2;
         }
 
+        /// <summary>
+        /// A field of the object's class or of a class it derives from.
+        /// </summary>
+        static FieldInfo FieldOf(object owner, string name)
+        {
+            Type type = owner.GetType();
+            while (type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public) == null)
+                type = type.BaseType;
+            return type.GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+        }
+
         public static T Field<T>(object owner, string name)
         {
-            return (T)owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(owner);
+            return (T)FieldOf(owner, name).GetValue(owner);
         }
 
         public static void SetField(object owner, string name, object value)
         {
-            owner.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(owner, value);
+            FieldOf(owner, name).SetValue(owner, value);
         }
 
         /// <summary>

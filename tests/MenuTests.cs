@@ -117,7 +117,7 @@ namespace ZenneNo.Tests
         }
 
         [Fact]
-        public void StartGameStopsTheMusicAndLoadsLevel1()
+        public void StartGameStopsTheMusicAndOpensTheMap()
         {
             Play(StartGame);
         }
@@ -131,8 +131,9 @@ namespace ZenneNo.Tests
             Assert.NotNull(run.Top<LoadingScreen>());
             Assert.NotEqual(MediaState.Playing, MediaPlayer.State);
 
-            yield return (Func<bool>)(() => run.Top<Level1>() != null && run.Top<Level1>().ScreenState == ScreenState.Active);
+            yield return (Func<bool>)(() => run.Top<LevelMapChooserScreen>() != null && run.Top<LevelMapChooserScreen>().ScreenState == ScreenState.Active);
             Assert.Single(run.Screens.GetScreens());
+            Assert.Same(Field<Song>(run.Top<LevelMapChooserScreen>(), "mainMenuSound"), MediaPlayer.Queue.ActiveSong);
             yield return 10;
         }
     }
