@@ -765,6 +765,7 @@ namespace ZenneNo
                             // adding to them. It can only happen once, because of the upgraded
                             // check.
                             c1.Health = c1.upgradedHealth;
+                            c1.MaxHealth = c1.upgradedMaxHealth;
                             c1.Damage = c1.upgradedDamage;
                             c1.Armor = c1.upgradedArmor;
                             Alfalfa -= c1.upgradedAlfalfa;
@@ -877,6 +878,7 @@ namespace ZenneNo
                         if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
                         {
                             ch1.Health = ch1.upgradedHealth;
+                            ch1.MaxHealth = ch1.upgradedMaxHealth;
                             ch1.Damage = ch1.upgradedDamage;
                             ch1.Armor = ch1.upgradedArmor;
                             Alfalfa -= ch1.upgradedAlfalfa;
@@ -1028,6 +1030,7 @@ namespace ZenneNo
                         if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released && !p1.upgraded)
                         {
                             p1.Health = p1.upgradedHealth;
+                            p1.MaxHealth = p1.upgradedMaxHealth;
                             p1.Damage = p1.upgradedDamage;
                             p1.Armor = p1.upgradedArmor;
                             Alfalfa -= p1.upgradedAlfalfa;

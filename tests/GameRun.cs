@@ -170,18 +170,19 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Moves the pointer over a point of the game window, then presses and releases the left
-        /// button a few frames apart.
+        /// Moves the pointer over a point of the game window, then presses and releases a button
+        /// (xdotool's number: 1 the left, 3 the right) a few frames apart.
         /// </summary>
-        public IEnumerable Click(Point point)
+        public IEnumerable Click(Point point, int button = 1)
         {
+            Func<ButtonState> state = () => button == 1 ? Mouse.GetState().LeftButton : Mouse.GetState().RightButton;
             Move(point);
             yield return (Func<bool>)(() => Mouse.GetState().Position == point);
-            Xdo("mousedown 1");
-            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
+            Xdo("mousedown " + button);
+            yield return (Func<bool>)(() => state() == ButtonState.Pressed);
             yield return 2;
-            Xdo("mouseup 1");
-            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
+            Xdo("mouseup " + button);
+            yield return (Func<bool>)(() => state() == ButtonState.Released);
             yield return 2;
         }
 

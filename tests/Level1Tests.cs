@@ -17,7 +17,7 @@ namespace ZenneNo.Tests
         /// <summary>
         /// Waits for the menu, then loads Level1 through the loading screen as the menu does.
         /// </summary>
-        static IEnumerable EnterLevel1(GameRun run)
+        internal static IEnumerable EnterLevel1(GameRun run)
         {
             yield return MenuTests.MenuShown(run);
             LoadingScreen.Load(run.Screens, true, PlayerIndex.One, new Level1());
@@ -27,12 +27,12 @@ namespace ZenneNo.Tests
         /// <summary>
         /// Where a point of the world is on the screen, with the camera where it is now.
         /// </summary>
-        static Point OnScreen(Rectangle world)
+        internal static Point OnScreen(Rectangle world)
         {
             return new Point(world.Center.X - (int)Camera2d._pos.X, world.Center.Y - (int)Camera2d._pos.Y);
         }
 
-        static IEnumerable ClickWorld(GameRun run, Level1 level, string rectangle)
+        internal static IEnumerable ClickWorld(GameRun run, Level1 level, string rectangle)
         {
             return run.Click(OnScreen(Field<Rectangle>(level, rectangle)));
         }
