@@ -45,9 +45,9 @@ namespace ZenneNo
             // cursor is set on that form; elsewhere there is neither user32 nor a form.
             if (System.OperatingSystem.IsWindows())
             {
-            Cursor blockcursor = NativeMethods.LoadCustomCursor("Content/cursor.cur");
-            Form gameWindow = (Form)Control.FromHandle(Window.Handle);
-            gameWindow.Cursor = blockcursor;
+                Cursor blockcursor = NativeMethods.LoadCustomCursor("Content/cursor.cur");
+                Form gameWindow = (Form)Control.FromHandle(Window.Handle);
+                gameWindow.Cursor = blockcursor;
             }
             
 
