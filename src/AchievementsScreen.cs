@@ -340,14 +340,14 @@ namespace ZenneNo
                     pauseAlpha = 0;
                     clickedClose = true;
                 }
-                // The previous mouse state is stored only while the pointer is over OK, so a press
-                // that starts elsewhere and is released over OK still holds a stale state.
-                previousMouseState = mouseState;
             }
             else
             {
                 imgOk = imgOkTemp;
             }
+            // Kept wherever the pointer is, so a press released away from OK is not taken for a
+            // click once the pointer comes back over it.
+            previousMouseState = mouseState;
 
             // Only the first matching rectangle wins; badge rectangles do not overlap at the set
             // offsets, so order only matters if the layout changes.

@@ -204,8 +204,9 @@ namespace ZenneNo
 
             // Frames sit side by side in row 0. With 32-pixel frames, frame 3 starts at x 96.
             sourceRect = new Rectangle(currentFrame * FrameWidth, 0, FrameWidth, FrameHeight);
-            // Both rectangles are only set here, so they stay empty until the first Update.
-            destinationRect = new Rectangle((int)Position.X, (int)Position.Y, FrameWidth, FrameHeight);
+            // Both rectangles are only set here, so they stay empty until the first Update. The
+            // frame is drawn at its size times the scale.
+            destinationRect = new Rectangle((int)Position.X, (int)Position.Y, (int)(FrameWidth * scale), (int)(FrameHeight * scale));
         }
 
         public void Draw(SpriteBatch spriteBatch)

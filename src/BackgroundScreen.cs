@@ -332,9 +332,6 @@ namespace ZenneNo
                         MediaPlayer.Stop();
                         LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new LevelMapChooserScreen());
                       }
-                    // previousMouseState is updated only while the pointer is over a button, so a
-                    // press that starts elsewhere and is released over a button still reads as the
-                    // earlier state.
                     previousMouseState = mouseState;
                 }
                 else
@@ -422,7 +419,9 @@ namespace ZenneNo
                 {
                     imgExit = imgExitTemp;
                 }
-
+                // Kept on every uncovered update too, so a press released away from the buttons
+                // is not taken for a click once the pointer comes back over one.
+                previousMouseState = mouseState;
 
             }
 

@@ -235,8 +235,8 @@ namespace ZenneNo
                 {
                     // Width shrinks linearly: with max 80 and 25 seconds, after 10 ticks width =
                     // 80 * 15 / 25 = 48.
-                    rectBoyOver.Width = (int)(boyOverMax * ((boySecondsMax - boySeconds) / boySecondsMax));
                     boySeconds++;
+                    rectBoyOver.Width = (int)(boyOverMax * ((boySecondsMax - boySeconds) / boySecondsMax));
 
                     // Greater than rather than equal, so the bar stays empty for one extra tick
                     // before the button is re-enabled.

@@ -32,7 +32,7 @@ namespace ZenneNo
         public int first = 0;
         public int previous = 0;
         /// <summary>
-        /// Entry time of the chosen worker. Other enemy types are compared against it.
+        /// Entry time of the target chosen so far. Each later enemy type is compared against it.
         /// </summary>
         public TimeSpan firstTimeOfEnemyEntry = TimeSpan.Zero;
         private TimeSpan creationTime;
@@ -418,8 +418,8 @@ namespace ZenneNo
             if (workers.Count != 0)
             {
                 first = 1;
-                // firstTimeOfEnemyEntry is assigned only here, from the worker. The blocks below
-                // compare their own earliest time against this value.
+                // firstTimeOfEnemyEntry holds the chosen target's time. The blocks below compare
+                // their own earliest time against it, and store their own when they take over.
                 firstTimeOfEnemyEntry = firstw1.enteredInChickensRange; 
                 
             }
@@ -452,6 +452,10 @@ namespace ZenneNo
                 {
                     first = 2;
                 }
+                if (first == 2)
+                {
+                    firstTimeOfEnemyEntry = firsth1.enteredInChickensRange;
+                }
             }
 
 
@@ -478,6 +482,10 @@ namespace ZenneNo
                 {
                     first = 3;
                 }
+                if (first == 3)
+                {
+                    firstTimeOfEnemyEntry = firsts1.enteredInChickensRange;
+                }
             } 
             
 
@@ -503,6 +511,10 @@ namespace ZenneNo
                 else if (first == 0)
                 {
                     first = 4;
+                }
+                if (first == 4)
+                {
+                    firstTimeOfEnemyEntry = firstd1.enteredInChickensRange;
                 }
             }
 
@@ -577,14 +589,17 @@ namespace ZenneNo
                             // Two-point line form anchored at the chicken: y = cy + (ty - cy) * (x
                             // - cx) / (tx - cx), in integers. For example, with chicken (100,100),
                             // target (140,120) and egg x 102, y = 100 + 20*2/40 = 101. Multiplying
-                            // before dividing keeps small steps from rounding to zero.
-                            rectEgg.Y = (((int)firstw1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstw1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            // before dividing keeps small steps from rounding to zero. A target
+                            // straight above or below the chicken has no such y: y then stays.
+                            if ((int)firstw1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstw1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstw1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         } // a >  b 2-pt form
                         else if (rectEgg.X < (int)firstw1.enemyAnimation.Position.X)
                         {
                             rectEgg.X += eggSpeed;
 
-                            rectEgg.Y = (((int)firstw1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstw1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firstw1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstw1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstw1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         }// a< b
                     }
                     else
@@ -598,15 +613,18 @@ namespace ZenneNo
                             // Same line solved for x and anchored at the target: x = tx + (y - ty)
                             // * (cx - tx) / (cy - ty). For example, with chicken (100,100), target
                             // (110,140) and egg y 102, x = 110 + (-38)*(-10)/(-40) = 110 - 9 = 101
-                            // after integer truncation.
-                            rectEgg.X = (((rectEgg.Y - (int)firstw1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstw1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstw1.enemyAnimation.Position.Y)) + (int)firstw1.enemyAnimation.Position.X;
+                            // after integer truncation. A target level with the chicken has no
+                            // such x: x then stays.
+                            if ((int)EnemyAnimation.Position.Y != (int)firstw1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstw1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstw1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstw1.enemyAnimation.Position.Y)) + (int)firstw1.enemyAnimation.Position.X;
                         }
                         //a>b
                         else if (rectEgg.Y < (int)firstw1.enemyAnimation.Position.Y)
                         {
                             rectEgg.Y += eggSpeed;
                            
-                            rectEgg.X = (((rectEgg.Y - (int)firstw1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstw1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstw1.enemyAnimation.Position.Y)) + (int)firstw1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firstw1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstw1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstw1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstw1.enemyAnimation.Position.Y)) + (int)firstw1.enemyAnimation.Position.X;
                         }//a< b
                     }
                 }
@@ -618,13 +636,15 @@ namespace ZenneNo
                         if (rectEgg.X > (int)firsth1.enemyAnimation.Position.X)
                         {
                             rectEgg.X -= eggSpeed;
-                            rectEgg.Y = (((int)firsth1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsth1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firsth1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firsth1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsth1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         } // a >  b 2-pt form
                         else if (rectEgg.X < (int)firsth1.enemyAnimation.Position.X)
                         {
                             rectEgg.X += eggSpeed;
 
-                            rectEgg.Y = (((int)firsth1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsth1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firsth1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firsth1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsth1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         }// a< b
                     }
                     else
@@ -633,14 +653,16 @@ namespace ZenneNo
                         {
                             rectEgg.Y -= eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firsth1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsth1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsth1.enemyAnimation.Position.Y)) + (int)firsth1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firsth1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firsth1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsth1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsth1.enemyAnimation.Position.Y)) + (int)firsth1.enemyAnimation.Position.X;
                         }
                         //a>b
                         else if (rectEgg.Y < (int)firsth1.enemyAnimation.Position.Y)
                         {
                             rectEgg.Y += eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firsth1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsth1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsth1.enemyAnimation.Position.Y)) + (int)firsth1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firsth1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firsth1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsth1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsth1.enemyAnimation.Position.Y)) + (int)firsth1.enemyAnimation.Position.X;
                         }//a< b
                     }
                 }
@@ -652,13 +674,15 @@ namespace ZenneNo
                         if (rectEgg.X > (int)firsts1.enemyAnimation.Position.X)
                         {
                             rectEgg.X -= eggSpeed;
-                            rectEgg.Y = (((int)firsts1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsts1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firsts1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firsts1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsts1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         } // a >  b 2-pt form
                         else if (rectEgg.X < (int)firsts1.enemyAnimation.Position.X)
                         {
                             rectEgg.X += eggSpeed;
 
-                            rectEgg.Y = (((int)firsts1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsts1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firsts1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firsts1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firsts1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         }// a< b
                     }
                     else
@@ -667,14 +691,16 @@ namespace ZenneNo
                         {
                             rectEgg.Y -= eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firsts1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsts1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsts1.enemyAnimation.Position.Y)) + (int)firsts1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firsts1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firsts1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsts1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsts1.enemyAnimation.Position.Y)) + (int)firsts1.enemyAnimation.Position.X;
                         }
                         //a>b
                         else if (rectEgg.Y < (int)firsts1.enemyAnimation.Position.Y)
                         {
                             rectEgg.Y += eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firsts1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsts1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsts1.enemyAnimation.Position.Y)) + (int)firsts1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firsts1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firsts1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firsts1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firsts1.enemyAnimation.Position.Y)) + (int)firsts1.enemyAnimation.Position.X;
                         }//a< b
                     }
                 }
@@ -686,13 +712,15 @@ namespace ZenneNo
                         if (rectEgg.X > (int)firstd1.enemyAnimation.Position.X)
                         {
                             rectEgg.X -= eggSpeed;
-                            rectEgg.Y = (((int)firstd1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstd1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firstd1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstd1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstd1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         } // a >  b 2-pt form
                         else if (rectEgg.X < (int)firstd1.enemyAnimation.Position.X)
                         {
                             rectEgg.X += eggSpeed;
 
-                            rectEgg.Y = (((int)firstd1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstd1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firstd1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstd1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstd1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         }// a< b
                     }
                     else
@@ -701,14 +729,16 @@ namespace ZenneNo
                         {
                             rectEgg.Y -= eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firstd1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstd1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstd1.enemyAnimation.Position.Y)) + (int)firstd1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firstd1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstd1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstd1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstd1.enemyAnimation.Position.Y)) + (int)firstd1.enemyAnimation.Position.X;
                         }
                         //a>b
                         else if (rectEgg.Y < (int)firstd1.enemyAnimation.Position.Y)
                         {
                             rectEgg.Y += eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firstd1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstd1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstd1.enemyAnimation.Position.Y)) + (int)firstd1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firstd1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstd1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstd1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstd1.enemyAnimation.Position.Y)) + (int)firstd1.enemyAnimation.Position.X;
                         }//a< b
                     }
                 }
@@ -720,13 +750,15 @@ namespace ZenneNo
                         if (rectEgg.X > (int)firstb1.enemyAnimation.Position.X)
                         {
                             rectEgg.X -= eggSpeed;
-                            rectEgg.Y = (((int)firstb1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstb1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firstb1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstb1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstb1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         } // a >  b 2-pt form
                         else if (rectEgg.X < (int)firstb1.enemyAnimation.Position.X)
                         {
                             rectEgg.X += eggSpeed;
 
-                            rectEgg.Y = (((int)firstb1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstb1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
+                            if ((int)firstb1.enemyAnimation.Position.X != (int)EnemyAnimation.Position.X)
+                                rectEgg.Y = (((int)firstb1.enemyAnimation.Position.Y - (int)EnemyAnimation.Position.Y) * (rectEgg.X - (int)EnemyAnimation.Position.X) / ((int)firstb1.enemyAnimation.Position.X - (int)EnemyAnimation.Position.X)) + (int)EnemyAnimation.Position.Y;
                         }// a< b
                     }
                     else
@@ -735,14 +767,16 @@ namespace ZenneNo
                         {
                             rectEgg.Y -= eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firstb1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstb1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstb1.enemyAnimation.Position.Y)) + (int)firstb1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firstb1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstb1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstb1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstb1.enemyAnimation.Position.Y)) + (int)firstb1.enemyAnimation.Position.X;
                         }
                         //a>b
                         else if (rectEgg.Y < (int)firstb1.enemyAnimation.Position.Y)
                         {
                             rectEgg.Y += eggSpeed;
 
-                            rectEgg.X = (((rectEgg.Y - (int)firstb1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstb1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstb1.enemyAnimation.Position.Y)) + (int)firstb1.enemyAnimation.Position.X;
+                            if ((int)EnemyAnimation.Position.Y != (int)firstb1.enemyAnimation.Position.Y)
+                                rectEgg.X = (((rectEgg.Y - (int)firstb1.enemyAnimation.Position.Y) * ((int)EnemyAnimation.Position.X - (int)firstb1.enemyAnimation.Position.X)) / ((int)EnemyAnimation.Position.Y - (int)firstb1.enemyAnimation.Position.Y)) + (int)firstb1.enemyAnimation.Position.X;
                         }//a< b
                     }
                 }

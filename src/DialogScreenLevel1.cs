@@ -110,15 +110,15 @@ namespace ZenneNo
                     this.ScreenManager.RemoveScreen(this);
                 }
 
-
-                //sets previous mouse state to mouse state
-                previousMouseState = mouseState;
-
             }
             else
             {
                 imgOk = imgOkTemp;
             }
+
+            //sets previous mouse state to mouse state wherever the pointer is, so a press
+            //released away from OK is not taken for a click once the pointer comes back over it
+            previousMouseState = mouseState;
 
             
 

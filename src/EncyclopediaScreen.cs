@@ -88,15 +88,14 @@ namespace ZenneNo
                     pauseAlpha = 0f;
                     clickedClose = true;
                 }
-                // The previous mouse state is only stored while the cursor is over the OK button,
-                // so a press made elsewhere and released over the button may still read as a
-                // click.
-                previousMouseState = mouseState;
             }
             else
             {
                 imgOk = imgOkTemp;
             }
+            // Kept wherever the pointer is, so a press released away from OK is not taken for a
+            // click once the pointer comes back over it.
+            previousMouseState = mouseState;
         }
 
         public override void Draw(GameTime gameTime)

@@ -48,9 +48,9 @@ namespace ZenneNo
         /// </summary>
         public void Update(GameTime gameTime, TimeSpan currentTotalGameTime1)
         {
-            // Once enteredFirstTime is set it stays true, so after the first wait the animation
-            // updates every frame.
-            if (currentTotalGameTime1.TotalSeconds - currentTotalGameTime.TotalSeconds >= time || enteredFirstTime)
+            // The animation takes its first step at once, then waits time seconds from the start
+            // and from each landing before it moves again.
+            if (currentTotalGameTime1.TotalSeconds - currentTotalGameTime.TotalSeconds >= time || !enteredFirstTime)
             {
                 enteredFirstTime = true;
                 this.EnemyAnimation.Update(gameTime);

@@ -91,18 +91,19 @@ namespace ZenneNo
             if (rectOk.Contains(mouseState.X, mouseState.Y))
             {
                 imgOk = imgOkHover;
-                // Fires on release. previousMouseState is only refreshed while the cursor is over
-                // the button, so the release is judged against the last state seen there.
+                // Fires on release after a press.
                 if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
                 {
                     // Removes itself before loading the background screen.
                     ScreenManager.RemoveScreen(this);
                     LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new BackgroundScreen());
                 }
-                previousMouseState = mouseState;
             }
             else
                 imgOk = imgOkTemp;
+            // Kept wherever the pointer is, so a press released away from OK is not taken for a
+            // click once the pointer comes back over it.
+            previousMouseState = mouseState;
         }
 
 

@@ -48,9 +48,9 @@ namespace ZenneNo
             // stop this screen from updating and fading.
             base.Update(gameTime, otherScreenHasFocus, false);
 
-            // Any state other than Playing, including the video's end, starts the switch. The
-            // check runs every frame until this screen is removed.
-            if (videoPlayer.State != MediaState.Playing)
+            // Any state other than Playing, including the video's end, starts the switch, once:
+            // the screen then transitions off.
+            if (videoPlayer.State != MediaState.Playing && ScreenState != ScreenState.TransitionOff)
                 VideoEnded();
         }
 

@@ -2844,6 +2844,10 @@ namespace ZenneNo
                     achievements.Add(new Achievement(imgAchievementScrapiron, new Vector2(screenWidth - imgAchievementScrapiron.Width - imgAchievementScrapiron.Width / 4, camPosY)));
                 }
                 #endregion
+
+                // Kept on every active update too, so a press released where no block reads the
+                // mouse is not taken for a click once the pointer comes over a button.
+                previousMouseState = mouseState;
        
             }
         }

@@ -502,8 +502,6 @@ namespace ZenneNo
                     leftPopUpBookAnimation.spriteStrip = leftPopUpBookAnimation.spriteStripAttack;
                     commandSound.Play();
                 }
-                // previousMouseState is only refreshed while the cursor is over one of these
-                // areas; elsewhere it keeps the last state seen over them.
                 previousMouseState = mouseState;
             }
             else if (rectLeftPopUpPrevious.Contains((int)Camera2d._pos.X + mouseState.X, (int)Camera2d._pos.Y + mouseState.Y) && messagePosition > 0)

@@ -166,9 +166,9 @@ namespace ZenneNo
                         }
                         else
                         {
-                            // The latch clears once an overlapping cow's frame passes 2, ready for
-                            // that cow's next swing.
-                            if (cows[i].EnemyAnimation.currentFrame > 2)
+                            // The latch clears once an overlapping cow's frame passes 2 and no
+                            // overlapping cow is still on frame 2, ready for the next swing.
+                            if (cows[i].EnemyAnimation.currentFrame > 2 && !cows.Exists(cow => cow.EnemyAnimation.currentFrame == 2 && workers[j].enemyAnimation.destinationRect.Intersects(cow.rectRangeCircle)))
                             {
                                 workers[j].collidedWithCow = 0;
                             }
@@ -189,7 +189,7 @@ namespace ZenneNo
                         }
                         else
                         {
-                            if (cows[i].EnemyAnimation.currentFrame > 2)
+                            if (cows[i].EnemyAnimation.currentFrame > 2 && !cows.Exists(cow => cow.EnemyAnimation.currentFrame == 2 && hammersmiths[j].enemyAnimation.destinationRect.Intersects(cow.rectRangeCircle)))
                             {
                                 hammersmiths[j].collidedWithCow = 0;
                             }
@@ -213,7 +213,7 @@ namespace ZenneNo
                         }
                         else
                         {
-                            if (cows[i].EnemyAnimation.currentFrame > 2)
+                            if (cows[i].EnemyAnimation.currentFrame > 2 && !cows.Exists(cow => cow.EnemyAnimation.currentFrame == 2 && sdux4s[j].enemyAnimation.destinationRect.Intersects(cow.rectRangeCircle)))
                             {
                                 sdux4s[j].collidedWithCow = 0;
                             }
@@ -235,7 +235,7 @@ namespace ZenneNo
                         }
                         else
                         {
-                            if (cows[i].EnemyAnimation.currentFrame > 2)
+                            if (cows[i].EnemyAnimation.currentFrame > 2 && !cows.Exists(cow => cow.EnemyAnimation.currentFrame == 2 && dogroids[j].enemyAnimation.destinationRect.Intersects(cow.rectRangeCircle)))
                             {
                                 dogroids[j].collidedWithCow = 0;
                             }
@@ -257,7 +257,7 @@ namespace ZenneNo
                         }
                         else
                         {
-                            if (cows[i].EnemyAnimation.currentFrame > 2)
+                            if (cows[i].EnemyAnimation.currentFrame > 2 && !cows.Exists(cow => cow.EnemyAnimation.currentFrame == 2 && bosses[j].enemyAnimation.destinationRect.Intersects(cow.rectRangeCircle)))
                             {
                                 bosses[j].collidedWithCow = 0;
                             }

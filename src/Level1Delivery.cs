@@ -252,6 +252,7 @@ namespace ZenneNo
                     if (destroyedCannonBalls[i].currentFrame == 10)
                     {
                         destroyedCannonBalls.Remove(destroyedCannonBalls[i]); 
+                        i--;
                     }
                 }
 			
@@ -273,6 +274,9 @@ namespace ZenneNo
                 {
                     imgPause = imgPauseTemp; 
                 }
+                // Kept on every active update too, so a press released away from the road and the
+                // pause button is not taken for a click once the pointer comes back over them.
+                previousMouseState = mouseState;
             }
 		}
 		

@@ -93,9 +93,6 @@ namespace ZenneNo
                     
                     LoadingScreen.Load(ScreenManager, false, ControllingPlayer, new Level1Delivery());
                 }
-                // previousMouseState moves forward only while the cursor is over a button. The
-                // press/release test therefore compares against the last state seen over a button,
-                // not the previous frame.
                 previousMouseState = mouseState;
             }
             else
@@ -118,7 +115,9 @@ namespace ZenneNo
             {
                 imgMenu = imgMenuTemp;
             }
-        
+            // Kept on every update too, so a press released away from the buttons is not taken
+            // for a click once the pointer comes back over one.
+            previousMouseState = mouseState;
         }
 
         public override void Draw(GameTime gameTime)

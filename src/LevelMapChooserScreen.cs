@@ -421,8 +421,9 @@ namespace ZenneNo
             {
                 imgAfrica = imgAfricaTemp;
             }
-
-        
+            // Kept on every update too, so a press released away from the buttons is not taken
+            // for a click once the pointer comes back over one.
+            previousMouseState = mouseState;
         }
 
         /// <summary>
@@ -465,8 +466,8 @@ namespace ZenneNo
             spriteBatch.Draw(imgPadlock, new Vector2(rectAsia.X + 200, rectAsia.Y + 120), Color.White);
             spriteBatch.Draw(imgPadlock, new Vector2(rectOceania.X + 40, rectOceania.Y + 25), Color.White);
             spriteBatch.Draw(imgPadlock, new Vector2(rectAfrica.X + 100, rectAfrica.Y + 80), Color.White);
-            // The bonus marker keeps its padlock only while level is 0.
-            if (level == 0)
+            // The bonus marker keeps its padlock until level 11 unlocks it.
+            if (level != 11)
             {
                 spriteBatch.Draw(imgPadlock, new Vector2(rectBonus.X + 5, rectBonus.Y - 5), Color.White);
             }

@@ -127,8 +127,8 @@ namespace ZenneNo
             base.Update(gameTime, otherScreenHasFocus, false);
 
             // A click counts on the frame the left button goes from Pressed to Released.
-            // previousMouseState is only saved while the cursor is over some button or region. A
-            // press made elsewhere can therefore still count once the cursor moves onto a button.
+            // previousMouseState is saved at the end of every update, and also in each hovered
+            // button or region, so a click is taken by the first one under the cursor.
             mouseState = Mouse.GetState();
             // The Start rectangle is placed from the logo position again every frame, so it
             // follows if vectSaveTheWorldLogo changes.
@@ -260,7 +260,7 @@ namespace ZenneNo
             {
                 imgAfrica = imgAfricaTemp;
             }
-
+            previousMouseState = mouseState;
         }
 
         /// <summary>

@@ -182,7 +182,9 @@ namespace ZenneNo
                 {
                     imgAchievements = imgAchievementsTemp;
                 }
-
+                // Kept on every uncovered update too, so a press released away from the buttons
+                // is not taken for a click once the pointer comes back over one.
+                previousMouseState = mouseState;
             }
           
         }

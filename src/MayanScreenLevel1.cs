@@ -137,8 +137,6 @@ namespace ZenneNo
                         // The answer buttons are checked from the next frame on.
                         QuestionState = 1;
                     }
-                    // The previous state only advances while the pointer is over Next. The release
-                    // check compares against the last state seen over the button.
                     previousMouseState = mouseState;
                 }
                 else
@@ -250,7 +248,9 @@ namespace ZenneNo
                     imgOk = imgOkTemp;
                 }
             }
-    
+            // Kept on every update too, so a press released away from the buttons is not taken
+            // for a click once the pointer comes back over one.
+            previousMouseState = mouseState;
         }
 
         public override void Draw(GameTime gameTime)

@@ -190,9 +190,6 @@ namespace ZenneNo
 
                         QuestionState = 1;
                     }
-                    // The previous mouse state is only refreshed while the cursor is over this
-                    // button. A release counts as a click only when the last state stored here,
-                    // during a hover, had the button pressed.
                     previousMouseState = mouseState;
                 }
                 else
@@ -312,6 +309,9 @@ namespace ZenneNo
                     imgOk = imgOkTemp;
                 }
             }
+            // Kept on every update too, so a press released away from the buttons is not taken
+            // for a click once the pointer comes back over one.
+            previousMouseState = mouseState;
         }
 
         public override void Draw(GameTime gameTime)

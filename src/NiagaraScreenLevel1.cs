@@ -178,8 +178,6 @@ namespace ZenneNo
                         QuestionState = 1;
                     }
 
-                    // previousMouseState is only refreshed while the pointer is over a button. The
-                    // release edge is therefore measured against the last hovered frame.
                     previousMouseState = mouseState;
                 }
 
@@ -323,6 +321,9 @@ namespace ZenneNo
                     imgOk = imgOkTemp;
                 }
             }
+            // Kept on every update too, so a press released away from the buttons is not taken
+            // for a click once the pointer comes back over one.
+            previousMouseState = mouseState;
         }
 
         public override void Draw(GameTime gameTime)

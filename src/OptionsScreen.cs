@@ -121,17 +121,15 @@ namespace ZenneNo
                     clickedClose = true;
                 }
 
-
-
-
-                //sets previous mouse state to mouse state
-                previousMouseState = mouseState;
-
             }
             else
             {
                 imgOk = imgOkTemp;
             }
+
+            //sets previous mouse state to mouse state wherever the pointer is, so a press
+            //released away from OK is not taken for a click once the pointer comes back over it
+            previousMouseState = mouseState;
 
             
 

@@ -65,8 +65,7 @@ namespace ZenneNo
             if (rectOk.Contains(mouseState.X, mouseState.Y))
             {
                 imgOk = imgOkHover;
-                // A click counts on release after a press. The previous state only advances while
-                // the pointer is over OK.
+                // A click counts on release after a press.
                 if (previousMouseState.LeftButton == ButtonState.Pressed && mouseState.LeftButton == ButtonState.Released)
                 {
                     // FileMode.Create creates or overwrites levels.txt in the executable's folder,
@@ -82,12 +81,14 @@ namespace ZenneNo
                     this.ScreenManager.RemoveScreen(this);
                     LoadingScreen.Load(ScreenManager, true, PlayerIndex.One, new BackgroundScreen());
                 }
-                previousMouseState = mouseState;
             }
             else
             {
                 imgOk = imgOkTemp;
             }
+            // Kept wherever the pointer is, so a press released away from OK is not taken for a
+            // click once the pointer comes back over it.
+            previousMouseState = mouseState;
         }
 
 

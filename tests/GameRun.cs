@@ -205,6 +205,35 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
+        /// Presses the left button over a point, slides off to another and releases it there, then
+        /// comes back over the first with the button up, as a player who changes their mind.
+        /// </summary>
+        public IEnumerable PressAndSlideOff(Point over, Point off)
+        {
+            foreach (object step in Move(over))
+                yield return step;
+            Xdo("mousedown 1");
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
+            yield return 2;
+            foreach (object step in Move(off))
+                yield return step;
+            Xdo("mouseup 1");
+            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
+            yield return 2;
+            foreach (object step in Move(over))
+                yield return step;
+            yield return 2;
+        }
+
+        /// <summary>
+        /// Calls a method of the object's own class that takes no arguments, such as a private one.
+        /// </summary>
+        public static void Call(object owner, string name)
+        {
+            owner.GetType().GetMethod(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(owner, null);
+        }
+
+        /// <summary>
         /// A field of the object's class or of a class it derives from.
         /// </summary>
         static FieldInfo FieldOf(object owner, string name)

@@ -123,6 +123,10 @@ namespace ZenneNo.Tests
             Assert.Equal(14, Field<int>(level, "wood"));
 
             SetField(level, "wood", 80);
+            Rectangle panel = Field<Rectangle>(level, "rectBottomPanel");
+            Point besideTheButtons = OnScreen(new Rectangle(panel.X + 270, panel.Y + 60, 1, 1));
+            foreach (object step in run.PressAndSlideOff(OnScreen(Field<Rectangle>(level, "rectPanelCenterTower1")), besideTheButtons)) yield return step;
+            Assert.False(Field<bool>(level, "windmillCreated"));
             foreach (object step in ClickWorld(run, level, "rectPanelCenterTower1")) yield return step;
             Assert.True(Field<bool>(level, "windmillCreated"));
             Assert.Equal(65, Field<int>(level, "wood"));
@@ -222,8 +226,8 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// Opens a book's quiz, reads the facts, gives the right answer and closes it with OK;
-        /// then the book no longer opens.
+        /// Opens a book's quiz, reads the facts (a press released off Next turns no page), gives
+        /// the right answer and closes it with OK; then the book no longer opens.
         /// </summary>
         static IEnumerable Quiz<T>(GameRun run, Level1 level, string book, Vector2 camera) where T : GameScreen
         {
@@ -235,6 +239,8 @@ namespace ZenneNo.Tests
             Assert.NotNull(quiz);
             Assert.False(level.IsActive);
             yield return 30;
+            foreach (object step in run.PressAndSlideOff(Field<Rectangle>(quiz, "rectNext").Center, new Point(5, 715))) yield return step;
+            Assert.Equal(0, Field<int>(quiz, "QuestionState"));
 
             foreach (object step in run.Click(Field<Rectangle>(quiz, "rectNext").Center)) yield return step;
             string answer = "rect" + "ABCD"[Field<int>(quiz, "questionAnswer") - 1];

@@ -153,6 +153,81 @@ namespace ZenneNo.Tests
         }
 
         [Fact]
+        public void ChickenAimsAtTheEarliestEnemyOfAnyTypeAndThrowsAtOneStraightBelowOrLevel()
+        {
+            Play(Aiming);
+        }
+
+        static IEnumerable Aiming(GameRun run)
+        {
+            foreach (object step in EnterDefence(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            Level1.Corn = Level1.Wheat = Level1.Alfalfa = 100;
+            foreach (object step in Place(run, level, "rectPanelCenterUnit2", 11)) yield return step;
+            Chicken chicken = Field<List<Chicken>>(level, "chickens")[0];
+            Call(level, "AddWorker");
+            Call(level, "AddHammersmith");
+            Call(level, "AddSDUX4");
+            Worker worker = Field<List<Worker>>(level, "workers")[0];
+            Hammersmith hammersmith = Field<List<Hammersmith>>(level, "hammersmiths")[0];
+            SDUX4 sdux4 = Field<List<SDUX4>>(level, "sdux4s")[0];
+
+            // In the chicken's range since 10 s, 5 s and 7 s: the hammersmith came first.
+            worker.enteredInChickensRange = TimeSpan.FromSeconds(10);
+            hammersmith.enteredInChickensRange = TimeSpan.FromSeconds(5);
+            sdux4.enteredInChickensRange = TimeSpan.FromSeconds(7);
+            chicken.workers.Add(worker);
+            chicken.hammersmiths.Add(hammersmith);
+            chicken.sdux4s.Add(sdux4);
+            chicken.firstEnemyInRange();
+            Assert.Equal(2, chicken.first);
+
+            // The worker alone, with an egg in flight: the worker straight below the chicken, the
+            // egg off to the right; then the worker level with it, the egg below.
+            chicken.hammersmiths.Clear();
+            chicken.sdux4s.Clear();
+            chicken.firstEnemyInRange();
+            SetField(chicken, "start", true);
+            Point at = chicken.EnemyAnimation.Position.ToPoint();
+            worker.enemyAnimation.Position = new Vector2(at.X, at.Y + 10);
+            SetField(chicken, "rectEgg", new Rectangle(at.X + 30, at.Y, 10, 10));
+            chicken.firstEnemyInRange();
+            Assert.Equal(new Point(at.X + 28, at.Y), Field<Rectangle>(chicken, "rectEgg").Location);
+            worker.enemyAnimation.Position = new Vector2(at.X + 10, at.Y);
+            SetField(chicken, "rectEgg", new Rectangle(at.X, at.Y + 30, 10, 10));
+            chicken.firstEnemyInRange();
+            Assert.Equal(new Point(at.X, at.Y + 28), Field<Rectangle>(chicken, "rectEgg").Location);
+        }
+
+        [Fact]
+        public void TwoCowsOnOneEnemyStrikeItOncePerSwing()
+        {
+            Play(TwoCows);
+        }
+
+        static IEnumerable TwoCows(GameRun run)
+        {
+            foreach (object step in EnterDefence(run)) yield return step;
+            Level1 level = run.Top<Level1>();
+            Level1.Alfalfa = 100;
+            foreach (object step in Place(run, level, "rectPanelCenterUnit1", 0)) yield return step;
+            foreach (object step in Place(run, level, "rectPanelCenterUnit1", 1)) yield return step;
+            List<Cow> cows = Field<List<Cow>>(level, "cows");
+            Call(level, "AddWorker");
+            Worker worker = Field<List<Worker>>(level, "workers")[0];
+
+            // Where both cows reach, the first on its kicking frame and the second past it, for
+            // two updates.
+            worker.enemyAnimation.destinationRect = Rectangle.Intersect(cows[0].rectRangeCircle, cows[1].rectRangeCircle);
+            Assert.False(worker.enemyAnimation.destinationRect.IsEmpty);
+            cows[0].EnemyAnimation.currentFrame = 2;
+            cows[1].EnemyAnimation.currentFrame = 3;
+            level.checkCollisions();
+            level.checkCollisions();
+            Assert.Equal(100 - cows[0].Damage, worker.Health);
+        }
+
+        [Fact]
         public void SelectedCowShowsItsStatsUpgradesOnceAndADismissRefundsByItsHealth()
         {
             Play(Upgrading);

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Reflection;
@@ -67,6 +68,9 @@ namespace ZenneNo.Tests
             Assert.Same(Field<object>(map, "imgNorthAmericaHover"), Field<object>(map, "imgNorthAmerica"));
             Assert.Same(Field<object>(map, "imgAlaskaHover"), Field<object>(map, "imgAlaska"));
             Assert.Same(Field<object>(map, "imgGreenlandHover"), Field<object>(map, "imgGreenland"));
+            foreach (object step in run.PressAndSlideOff(Field<Rectangle>(map, "rectNorthAmerica").Center, new Point(5, 715)))
+                yield return step;
+            Assert.Same(map, run.Screens.GetScreens().Single());
 
             foreach (object step in run.Click(Field<Rectangle>(map, "rectBonus").Center))
                 yield return step;
@@ -125,6 +129,16 @@ namespace ZenneNo.Tests
             yield return 10;
             Assert.Null(run.Top<DeliverWelcomeScreenLevel1>());
 
+            // The first cannon waits its 6 s, fires, and once its shell has landed waits again.
+            EnemyBonus_1 cannon = Field<List<EnemyBonus_1>>(delivery, "enemies")[0];
+            run.Speed = 5;
+            yield return (Func<bool>)(() => cannon.missileEnabled);
+            yield return (Func<bool>)(() => !cannon.missileEnabled);
+            run.Speed = 1;
+            (int, int) still = (cannon.EnemyAnimation.currentFrame, cannon.EnemyAnimation.elapsedTime);
+            yield return 60;
+            Assert.Equal(still, (cannon.EnemyAnimation.currentFrame, cannon.EnemyAnimation.elapsedTime));
+
             foreach (object step in run.Click(new Point(60, 620)))
                 yield return step;
             float x = tractor.Position.X;
@@ -158,6 +172,9 @@ namespace ZenneNo.Tests
                 yield return step;
             tractor.Position.X = 905;
             yield return Shown<Level1DeliveryRetryMenuScreen>(run);
+            foreach (object step in run.PressAndSlideOff(Field<Rectangle>(run.Top<Level1DeliveryRetryMenuScreen>(), "rectMainMenu").Center, new Point(5, 5)))
+                yield return step;
+            Assert.Null(run.Top<LoadingScreen>());
             foreach (object step in run.Click(Field<Rectangle>(run.Top<Level1DeliveryRetryMenuScreen>(), "rectRetry").Center))
                 yield return step;
             yield return Shown<DeliverWelcomeScreenLevel1>(run);

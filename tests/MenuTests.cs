@@ -54,6 +54,12 @@ namespace ZenneNo.Tests
             Assert.Equal(MediaState.Playing, player.State);
             Assert.Null(run.Top<BackgroundScreen>());
 
+            // The clip's end starts one move to the menu, which waits out the intro's fade.
+            yield return (Func<bool>)(() => run.Top<LoadingScreen>() != null);
+            LoadingScreen loading = run.Top<LoadingScreen>();
+            yield return 10;
+            Assert.Same(loading, run.Top<LoadingScreen>());
+
             yield return MenuShown(run);
             Assert.Equal(MediaState.Stopped, player.State);
             Assert.Single(run.Screens.GetScreens());

@@ -45,9 +45,9 @@ namespace ZenneNo.Tests
         }
 
         /// <summary>
-        /// The button shows its hover image under the pointer and opens its pop-up; while the
-        /// pop-up covers the menu the button opens nothing more; OK fades the pop-up off, and then
-        /// the button works again.
+        /// The button shows its hover image under the pointer, opens nothing for a press released
+        /// off it and opens its pop-up on a click; while the pop-up covers the menu the button
+        /// opens nothing more; OK fades the pop-up off, and then the button works again.
         /// </summary>
         static IEnumerable PopUpOverMenu<T>(GameRun run, string button) where T : GameScreen
         {
@@ -56,6 +56,9 @@ namespace ZenneNo.Tests
             foreach (object step in run.Move(Centre(menu, "rect" + button)))
                 yield return step;
             Assert.Same(Field<Texture2D>(menu, "img" + button + "Hover"), Field<Texture2D>(menu, "img" + button));
+            foreach (object step in run.PressAndSlideOff(Centre(menu, "rect" + button), new Point(5, 5)))
+                yield return step;
+            Assert.Null(run.Top<T>());
 
             foreach (object step in run.Click(Centre(menu, "rect" + button)))
                 yield return step;
