@@ -128,6 +128,9 @@ namespace ZenneNo.Tests
             foreach (object step in run.Press(Keys.Escape))
                 yield return step;
             Assert.NotNull(run.Top<LevelPauseScreen>());
+            foreach (object step in run.PressAndSlideOff(Centre(run.Top<LevelPauseScreen>(), "rectAchievements"), new Point(900, 600)))
+                yield return step;
+            Assert.IsType<LevelPauseScreen>(run.Screens.GetScreens().Last());
             foreach (object step in run.Click(Centre(run.Top<LevelPauseScreen>(), "rectResume")))
                 yield return step;
             Assert.Null(run.Top<LevelPauseScreen>());
