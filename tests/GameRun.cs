@@ -193,12 +193,26 @@ namespace ZenneNo.Tests
         /// </summary>
         public IEnumerable Click(Point point, int button = 1)
         {
+            return Drag(point, point, button);
+        }
+
+        /// <summary>
+        /// Presses a button over one point and releases it over another (over the same one for a
+        /// click), each held until the game has read it.
+        /// </summary>
+        IEnumerable Drag(Point from, Point to, int button)
+        {
             Func<ButtonState> state = () => button == 1 ? Mouse.GetState().LeftButton : Mouse.GetState().RightButton;
-            foreach (object step in Move(point))
+            foreach (object step in Move(from))
                 yield return step;
             Xdo("mousedown " + button);
             yield return (Func<bool>)(() => state() == ButtonState.Pressed);
             yield return 2;
+            if (to != from)
+            {
+                foreach (object step in Move(to))
+                    yield return step;
+            }
             Xdo("mouseup " + button);
             yield return (Func<bool>)(() => state() == ButtonState.Released);
             yield return 2;
@@ -210,16 +224,8 @@ namespace ZenneNo.Tests
         /// </summary>
         public IEnumerable PressAndSlideOff(Point over, Point off)
         {
-            foreach (object step in Move(over))
+            foreach (object step in Drag(over, off, 1))
                 yield return step;
-            Xdo("mousedown 1");
-            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Pressed);
-            yield return 2;
-            foreach (object step in Move(off))
-                yield return step;
-            Xdo("mouseup 1");
-            yield return (Func<bool>)(() => Mouse.GetState().LeftButton == ButtonState.Released);
-            yield return 2;
             foreach (object step in Move(over))
                 yield return step;
             yield return 2;
