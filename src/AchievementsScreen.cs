@@ -115,8 +115,8 @@ namespace ZenneNo
             // Centers the popup on the viewport using the background texture size, e.g. a 1280x720
             // viewport and an 800x600 texture give a top-left of (240, 60).
             rectPopUp = new Rectangle(
-                    (viewport.Width / 2) - ((int)backgroundTexture.Width / 2),
-                    (viewport.Height / 2) - ((int)backgroundTexture.Height / 2),
+                    (viewport.Width / 2) - (backgroundTexture.Width / 2),
+                    (viewport.Height / 2) - (backgroundTexture.Height / 2),
                     backgroundTexture.Width,
                     backgroundTexture.Height);
 
@@ -124,7 +124,7 @@ namespace ZenneNo
             // so one button height of margin remains below it.
             rectOk = new Rectangle(
                     rectPopUp.X + rectPopUp.Width / 2 - imgOk.Width / 2,
-                    rectPopUp.Y + rectPopUp.Height - (int)imgOk.Height * 2,
+                    rectPopUp.Y + rectPopUp.Height - imgOk.Height * 2,
                     imgOk.Width,
                     imgOk.Height);
 
@@ -286,8 +286,8 @@ namespace ZenneNo
             // Description text starts 150 pixels below the first row's top edge, aligned with the
             // first column.
             achievementDescription = new Vector2(
-                (float)rectAchievementGrower.X,
-                (float)rectAchievementGrower.Y+150);
+                rectAchievementGrower.X,
+                rectAchievementGrower.Y+150);
 
 
                     

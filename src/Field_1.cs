@@ -88,12 +88,12 @@ namespace ZenneNo
             imgAlfalfaTemp = imgAlfalfa1;
             imgAlfalfaGray = imgAlfalfaGray1;
             imgAlfalfaHover = imgAlfalfa1Hover;
-            rectDestination = new Rectangle((int)Position.X - (int)5,
-                                (int)Position.Y - (int)32,
-                                (int)108, (int)110);
+            rectDestination = new Rectangle((int)Position.X - 5,
+                                (int)Position.Y - 32,
+                                108, 110);
             rectSource = new Rectangle(currentFrame * rectDestination.Width, 0, 108, 110);
 
-            rectAlfalfa = new Rectangle((int)-50, (int)-50, imgAlfalfa.Width, imgAlfalfa.Height);
+            rectAlfalfa = new Rectangle(-50, -50, imgAlfalfa.Width, imgAlfalfa.Height);
 
 
 
@@ -101,7 +101,7 @@ namespace ZenneNo
             imgCornTemp = imgCorn1;
             imgCornGray = imgCornGray1;
             imgCornHover = imgCorn1Hover;
-            rectCorn = new Rectangle((int)-50, (int)-50, imgCorn.Width, imgCorn.Height);
+            rectCorn = new Rectangle(-50, -50, imgCorn.Width, imgCorn.Height);
 
 
             imgWheat = imgWheat1;
@@ -109,7 +109,7 @@ namespace ZenneNo
             imgWheatGray = imgWheatGray1;
             imgWheatHover = imgWheat1Hover;
 
-            rectWheat = new Rectangle((int)-50, (int)-50, imgWheat.Width, imgWheat.Height);
+            rectWheat = new Rectangle(-50, -50, imgWheat.Width, imgWheat.Height);
             
             imgShovel = imgShovel1;
 
@@ -120,7 +120,7 @@ namespace ZenneNo
             imgBucketHover = imgBucket1Hover;
             imgBucketStop = imgBucketStop1;
 
-            rectBucket = new Rectangle((int)-50, (int)-50, imgBucket.Width-10, imgBucket.Height-10);
+            rectBucket = new Rectangle(-50, -50, imgBucket.Width-10, imgBucket.Height-10);
 
             imgMovingBucketTemp = imgMovingBucket1;
             imgMovingBucket = imgMovingBucket1;
@@ -135,10 +135,10 @@ namespace ZenneNo
 
             //Rectangle water flow
             imgWaterFlow = imgWaterFlow1;
-            rectWaterFlow = new Rectangle((int)-50, (int)-50, imgWaterFlow.Width, imgWaterFlow.Height);
+            rectWaterFlow = new Rectangle(-50, -50, imgWaterFlow.Width, imgWaterFlow.Height);
 
             imgWaterFlowOver = imgWaterFlowOver1;
-            rectWaterFlowOver = new Rectangle((int)-50, (int)-50, 0, imgWaterFlowOver.Height-6);
+            rectWaterFlowOver = new Rectangle(-50, -50, 0, imgWaterFlowOver.Height-6);
 
             currentTotalGameTime = TimeSpan.Zero;
 

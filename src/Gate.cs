@@ -44,10 +44,10 @@ namespace ZenneNo
 
             Position = position1;
 
-            rectHealthBar = new Rectangle((int)-50, (int)-50, 140, 22);
+            rectHealthBar = new Rectangle(-50, -50, 140, 22);
             imgHealthBar = imgHealthBar1;
 
-            rectHealthBarRed = new Rectangle((int)-50, (int)-50, 140, 22);
+            rectHealthBarRed = new Rectangle(-50, -50, 140, 22);
             imgHealthBarRed = imgHealthBarRed1;
 
             imgGate = imgGateFull = imgGate1;

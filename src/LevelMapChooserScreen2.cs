@@ -98,22 +98,22 @@ namespace ZenneNo
             vectSaveTheWorldLogo.Y = 50;
    
             //Map
-            rectPaper = new Rectangle((this.ScreenManager.GraphicsDevice.Viewport.Width / 2) - (imgPaper.Width / 2), (this.ScreenManager.GraphicsDevice.Viewport.Height / 2) - (imgPaper.Height / 2), (int)imgPaper.Width, (int)imgPaper.Height);
+            rectPaper = new Rectangle((this.ScreenManager.GraphicsDevice.Viewport.Width / 2) - (imgPaper.Width / 2), (this.ScreenManager.GraphicsDevice.Viewport.Height / 2) - (imgPaper.Height / 2), imgPaper.Width, imgPaper.Height);
             
             // Region positions are offsets from the paper's top-left, which is centred in the
             // viewport. The layout moves with the paper, and the offsets assume the paper image is
             // large enough to hold them, for example Oceania at +1080, +640.
-            rectNorthAmerica = new Rectangle(rectPaper.X + 50, rectPaper.Y + 100, (int)imgNorthAmerica.Width, (int)imgNorthAmerica.Height);
-            rectSouthAmerica = new Rectangle(rectPaper.X + 120, rectPaper.Y + 380, (int)imgSouthAmerica.Width, (int)imgSouthAmerica.Height);
-            rectEurope = new Rectangle(rectPaper.X + 670, rectPaper.Y + 295, (int)imgEurope.Width, (int)imgEurope.Height);
-            rectAsia = new Rectangle(rectPaper.X + 790, rectPaper.Y + 260, (int)imgAsia.Width, (int)imgAsia.Height);
-            rectOceania = new Rectangle(rectPaper.X + 1080, rectPaper.Y + 640, (int)imgOceania.Width, (int)imgOceania.Height);
-            rectAfrica = new Rectangle(rectPaper.X + 620, rectPaper.Y + 480, (int)imgAfrica.Width, (int)imgAfrica.Height);
+            rectNorthAmerica = new Rectangle(rectPaper.X + 50, rectPaper.Y + 100, imgNorthAmerica.Width, imgNorthAmerica.Height);
+            rectSouthAmerica = new Rectangle(rectPaper.X + 120, rectPaper.Y + 380, imgSouthAmerica.Width, imgSouthAmerica.Height);
+            rectEurope = new Rectangle(rectPaper.X + 670, rectPaper.Y + 295, imgEurope.Width, imgEurope.Height);
+            rectAsia = new Rectangle(rectPaper.X + 790, rectPaper.Y + 260, imgAsia.Width, imgAsia.Height);
+            rectOceania = new Rectangle(rectPaper.X + 1080, rectPaper.Y + 640, imgOceania.Width, imgOceania.Height);
+            rectAfrica = new Rectangle(rectPaper.X + 620, rectPaper.Y + 480, imgAfrica.Width, imgAfrica.Height);
 
 
             //Main Menu Items
-            rectStartGame = new Rectangle((int)vectSaveTheWorldLogo.X + 100, (int)vectSaveTheWorldLogo.Y + 80, (int)imgStartGame.Width, (int)imgStartGame.Height);
-            rectBack = new Rectangle((int)vectSaveTheWorldLogo.X + 100, (int)vectSaveTheWorldLogo.Y + 160, (int)imgBack.Width, (int)imgBack.Height);
+            rectStartGame = new Rectangle((int)vectSaveTheWorldLogo.X + 100, (int)vectSaveTheWorldLogo.Y + 80, imgStartGame.Width, imgStartGame.Height);
+            rectBack = new Rectangle((int)vectSaveTheWorldLogo.X + 100, (int)vectSaveTheWorldLogo.Y + 160, imgBack.Width, imgBack.Height);
             
         }
 

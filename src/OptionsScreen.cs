@@ -105,7 +105,7 @@ namespace ZenneNo
             }
 
             //------------when pointer is on close button
-            if (rectOk.Contains((int)mouseState.X, (int)mouseState.Y))
+            if (rectOk.Contains(mouseState.X, mouseState.Y))
             {
                
                 //texture to show when hovered 
