@@ -21,7 +21,7 @@ namespace ZenneNo
         /// <summary>
         /// A value of 0 means idle. Each job puts this back to 0 when the farmer gets home.
         /// </summary>
-        public int farmerState = 0;
+        public int farmerState = Farmer.WorkerState.doesnt_work;
         public int farmerStatus = 0;
         /// <summary>
         /// 8 means the first plough pass and 2 means the return pass.
@@ -117,7 +117,7 @@ namespace ZenneNo
                 enemyAnimation.FrameHeight = 28;
             }
 
-            if (farmerState == 1)
+            if (farmerState == Farmer.WorkerState.wantsToWorkField1)
             {
                 if (farmerStatus == 1)
                 {
@@ -196,13 +196,13 @@ namespace ZenneNo
                     else
                     {
                         enemyAnimation.spriteStrip = enemyAnimation.spriteStripStill;
-                        farmerState = 0;
+                        farmerState = Farmer.WorkerState.doesnt_work;
                         field1.isBucket = true;
                         field1.imgBucket = field1.imgBucketTemp;
                     }
                 }
             }
-            if (farmerState == 2)
+            if (farmerState == Farmer.WorkerState.wantsToWorkField2)
             {
                 if (farmerStatus == 1)
                 {
@@ -269,13 +269,13 @@ namespace ZenneNo
                     else
                     {
                         enemyAnimation.spriteStrip = enemyAnimation.spriteStripStill;
-                        farmerState = 0;
+                        farmerState = Farmer.WorkerState.doesnt_work;
                         field2.isBucket = true;
                         field2.imgBucket = field2.imgBucketTemp;
                     }
                 }
             }
-            if (farmerState == 3)
+            if (farmerState == Farmer.WorkerState.wantsToWorkField3)
             {
                 if (farmerStatus == 1)
                 {
@@ -344,13 +344,13 @@ namespace ZenneNo
                     else
                     {
                         enemyAnimation.spriteStrip = enemyAnimation.spriteStripStill;
-                        farmerState = 0;
+                        farmerState = Farmer.WorkerState.doesnt_work;
                         field3.isBucket = true;
                         field3.imgBucket = field3.imgBucketTemp;
                     }
                 }
             }
-            if (farmerState == 4)
+            if (farmerState == Farmer.WorkerState.wantsToWorkField4)
             {
                 if (farmerStatus == 1)
                 {
@@ -419,7 +419,7 @@ namespace ZenneNo
                     else
                     {
                         enemyAnimation.spriteStrip = enemyAnimation.spriteStripStill;
-                        farmerState = 0;
+                        farmerState = Farmer.WorkerState.doesnt_work;
                         field4.isBucket = true;
                         field4.imgBucket = field4.imgBucketTemp;
                     }
@@ -427,7 +427,7 @@ namespace ZenneNo
             }
             // farmerState 5 is the pump trip. farmerStatus 1 is the walk to the pump and the
             // pumping, and 0 is the handling of the water and the walk back.
-            if (farmerState == 5)
+            if (farmerState == Farmer.WorkerState.drainwater1)
             {
                 if (farmerStatus == 1)
                 {
@@ -581,7 +581,7 @@ namespace ZenneNo
                     }
                     else
                     {
-                        farmerState = 0;
+                        farmerState = Farmer.WorkerState.doesnt_work;
                         enemyAnimation.spriteStrip = enemyAnimation.spriteStripStill;
 
                         // On arrival a running flow is not stopped here. It only swaps the bucket

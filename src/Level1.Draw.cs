@@ -234,13 +234,13 @@ namespace ZenneNo
                 // When the crop buttons are not in their gray state and the farmer is busy
                 // (farmerState not 0), an over-image is laid on all three buttons. The bucket
                 // follows the same rule on its own below.
-                if (field1.imgAlfalfa != field1.imgAlfalfaGray && farmer.farmerState != 0)
+                if (field1.imgAlfalfa != field1.imgAlfalfaGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field1.rectAlfalfa.X, field1.rectAlfalfa.Y, field1.rectAlfalfa.Width, field1.rectAlfalfa.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field1.rectCorn.X, field1.rectCorn.Y, field1.rectCorn.Width, field1.rectCorn.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field1.rectWheat.X, field1.rectWheat.Y, field1.rectWheat.Width, field1.rectWheat.Height), Color.White);
                 }
-                if (field1.imgBucket != field1.imgBucketGray && farmer.farmerState != 0)
+                if (field1.imgBucket != field1.imgBucketGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field1.rectBucket.X, field1.rectBucket.Y, field1.rectBucket.Width, field1.rectBucket.Height), Color.White);
                 }
@@ -261,13 +261,13 @@ namespace ZenneNo
                 spriteBatch.Draw(field2.imgBucket, field2.rectBucket, Color.White);
                 // Same rule as field 1: over-images cover the buttons while they are not gray and
                 // the farmer is busy.
-                if (field2.imgAlfalfa != field2.imgAlfalfaGray && farmer.farmerState != 0)
+                if (field2.imgAlfalfa != field2.imgAlfalfaGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field2.rectAlfalfa.X, field2.rectAlfalfa.Y, field2.rectAlfalfa.Width, field2.rectAlfalfa.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field2.rectCorn.X, field2.rectCorn.Y, field2.rectCorn.Width, field2.rectCorn.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field2.rectWheat.X, field2.rectWheat.Y, field2.rectWheat.Width, field2.rectWheat.Height), Color.White);
                 }
-                if (field2.imgBucket != field2.imgBucketGray && farmer.farmerState != 0)
+                if (field2.imgBucket != field2.imgBucketGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field2.rectBucket.X, field2.rectBucket.Y, field2.rectBucket.Width, field2.rectBucket.Height), Color.White);
                 }
@@ -286,13 +286,13 @@ namespace ZenneNo
                 spriteBatch.Draw(field3.imgBucket, field3.rectBucket, Color.White);
                 // Same rule as field 1: over-images cover the buttons while they are not gray and
                 // the farmer is busy.
-                if (field3.imgAlfalfa != field3.imgAlfalfaGray && farmer.farmerState != 0)
+                if (field3.imgAlfalfa != field3.imgAlfalfaGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field3.rectAlfalfa.X, field3.rectAlfalfa.Y, field3.rectAlfalfa.Width, field3.rectAlfalfa.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field3.rectCorn.X, field3.rectCorn.Y, field3.rectCorn.Width, field3.rectCorn.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field3.rectWheat.X, field3.rectWheat.Y, field3.rectWheat.Width, field3.rectWheat.Height), Color.White);
                 }
-                if (field3.imgBucket != field3.imgBucketGray && farmer.farmerState != 0)
+                if (field3.imgBucket != field3.imgBucketGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field3.rectBucket.X, field3.rectBucket.Y, field3.rectBucket.Width, field3.rectBucket.Height), Color.White);
                 }
@@ -311,13 +311,13 @@ namespace ZenneNo
                 spriteBatch.Draw(field4.imgBucket, field4.rectBucket, Color.White);
                 // Same rule as field 1: over-images cover the buttons while they are not gray and
                 // the farmer is busy.
-                if (field4.imgAlfalfa != field4.imgAlfalfaGray && farmer.farmerState != 0)
+                if (field4.imgAlfalfa != field4.imgAlfalfaGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field4.rectAlfalfa.X, field4.rectAlfalfa.Y, field4.rectAlfalfa.Width, field4.rectAlfalfa.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field4.rectCorn.X, field4.rectCorn.Y, field4.rectCorn.Width, field4.rectCorn.Height), Color.White);
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field4.rectWheat.X, field4.rectWheat.Y, field4.rectWheat.Width, field4.rectWheat.Height), Color.White);
                 }
-                if (field4.imgBucket != field4.imgBucketGray && farmer.farmerState != 0)
+                if (field4.imgBucket != field4.imgBucketGray && farmer.farmerState != Farmer.WorkerState.doesnt_work)
                 {
                     spriteBatch.Draw(boy.imgBoyOver, new Rectangle(field4.rectBucket.X, field4.rectBucket.Y, field4.rectBucket.Width, field4.rectBucket.Height), Color.White);
                 }
@@ -627,7 +627,7 @@ namespace ZenneNo
             
             // Farmer Status
 
-            if (farmer.farmerState == 0)
+            if (farmer.farmerState == Farmer.WorkerState.doesnt_work)
             {
                 spriteBatch.Draw(imgFarmerAvatar, rectFarmerAvatar, Color.White);
             }

@@ -2072,7 +2072,7 @@ namespace ZenneNo
 
                     // There are 15 cells. A cell is busy if any cow, chicken or pig has that
                     // cellPosition. The loop stops at the first cell under the cursor.
-                    for (int i = 0; i < 15; i++) 
+                    for (int i = 0; i < rectCells.Length; i++) 
                     {
                         if (rectCells[i].Contains((int)Camera2d._pos.X + mouseState.X, (int)Camera2d._pos.Y + mouseState.Y)) 
                         {            
@@ -2145,7 +2145,7 @@ namespace ZenneNo
                     rectPanelCenterUnitSelected.X = (int)Camera2d._pos.X + mouseState.X;
                     rectPanelCenterUnitSelected.Y = (int)Camera2d._pos.Y + mouseState.Y;
 
-                    for (int i = 0; i < 15; i++)
+                    for (int i = 0; i < rectCells.Length; i++)
                     {
                         if (rectCells[i].Contains((int)Camera2d._pos.X + mouseState.X, (int)Camera2d._pos.Y + mouseState.Y))
                         {
@@ -2212,7 +2212,7 @@ namespace ZenneNo
                     rectPanelCenterUnitSelected.X = (int)Camera2d._pos.X + mouseState.X;
                     rectPanelCenterUnitSelected.Y = (int)Camera2d._pos.Y + mouseState.Y;
 
-                    for (int i = 0; i < 15; i++)
+                    for (int i = 0; i < rectCells.Length; i++)
                     {
                         if (rectCells[i].Contains((int)Camera2d._pos.X + mouseState.X, (int)Camera2d._pos.Y + mouseState.Y))
                         {

@@ -100,7 +100,7 @@ namespace ZenneNo
             tractorAnimation = new Animation();
             footstepsAnimation = new Animation();
 
-            rectRoad = new Rectangle(0, 580, 2000, 100); 
+            rectRoad = new Rectangle(0, 580, Camera2d.cameraWidth, 100); 
 		}
 				
 		public override void LoadContent()
@@ -370,7 +370,7 @@ namespace ZenneNo
 			{
 				tractorAnimation.Position.X +=  tractorSpeed;
 				
-				if(tractorAnimation.Position.X >= 2000)
+				if(tractorAnimation.Position.X >= Camera2d.cameraWidth)
 				{
 					BackgroundScreen.achievementMadeIt = 1;
 					this.ScreenManager.AddScreen(new Level1DeliveryCongradulationsScreen(), ControllingPlayer);
