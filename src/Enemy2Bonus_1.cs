@@ -67,7 +67,7 @@ namespace ZenneNo
 			
 			if(EnemyAnimation.currentFrame == 7 && !missileEnabled)
             {
-                Level1Delivery.cannonThrowSound2.Play();
+                Level1Delivery.cannonThrowSound.Play();
                 missileEnabled = true;
             }
             else

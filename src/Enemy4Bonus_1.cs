@@ -69,7 +69,7 @@ namespace ZenneNo
             if (EnemyAnimation.currentFrame == 7 && missileEnabled == false)
             {
                 //throw
-                Level1Delivery.cannonThrowSound2.Play();
+                Level1Delivery.cannonThrowSound.Play();
                 missileEnabled = true;
             }
 
@@ -121,12 +121,12 @@ namespace ZenneNo
 
         private void AddCannonBallAnimation(Vector2 vectMissile2)
         {
-            Animation cb1 = new Animation();
+            Animation destroyedCannonBall = new Animation();
             // Offsets of 30 and 55 shift the explosion so it is drawn around the landing point
             // rather than from its top-left corner.
-            cb1.Initialize(imgCannonBallAnimation, imgCannonBallAnimation, new Vector2(vectMissile2.X - 30, vectMissile2.Y - 55), 78, 100, 11, 40, Color.White, false, 1f, true);
+            destroyedCannonBall.Initialize(imgCannonBallAnimation, imgCannonBallAnimation, new Vector2(vectMissile2.X - 30, vectMissile2.Y - 55), 78, 100, 11, 40, Color.White, false, 1f, true);
 
-            destroyedCannonBalls.Add(cb1);
+            destroyedCannonBalls.Add(destroyedCannonBall);
         }
     }
 }

@@ -60,7 +60,7 @@ namespace ZenneNo
             // sound and launch to once per shot while frame 7 is held.
             if (this.EnemyAnimation.currentFrame == 7 && this.missileEnabled == false)
             {
-                Level1Delivery.cannonThrowSound2.Play();
+                Level1Delivery.cannonThrowSound.Play();
                 this.missileEnabled = true;
             }
             else

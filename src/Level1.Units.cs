@@ -83,10 +83,10 @@ namespace ZenneNo
         }
 
         /// <summary>
-        /// k1 indexes rectCells; the cow is offset from that cell so its 154x130 sprite lines up
+        /// cellPosition indexes rectCells; the cow is offset from that cell so its 154x130 sprite lines up
         /// with it.
         /// </summary>
-        void AddCow(int k1)
+        void AddCow(int cellPosition)
         {
             Animation cow1 = new Animation();
             Cow c = new Cow();
@@ -96,12 +96,12 @@ namespace ZenneNo
                             content.Load<Texture2D>(@"Level1/cowAnimationKick"),
                             Vector2.Zero, 154, 130, 5, 100, Color.White, true, 1f, true);
 
-            c.Initialize(cow1, new Vector2(rectCells[k1].X - 70, rectCells[k1].Y - 32), k1, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/cowAnimationKick2"), content.Load<Texture2D>(@"Level1/cowAnimationStill2"));
+            c.Initialize(cow1, new Vector2(rectCells[cellPosition].X - 70, rectCells[cellPosition].Y - 32), cellPosition, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/cowAnimationKick2"), content.Load<Texture2D>(@"Level1/cowAnimationStill2"));
 
             cows.Add(c);
         }
 
-        void AddChicken(int k1)
+        void AddChicken(int cellPosition)
         {
             Animation chicken1 = new Animation();
             Chicken ch = new Chicken();
@@ -114,12 +114,12 @@ namespace ZenneNo
                             content.Load<Texture2D>(@"Level1/chickenAnimationBottomLeft"),
                             Vector2.Zero, 50, 48, 7, 100, Color.White, true, 1f, true);
 
-            ch.Initialize(chicken1, new Vector2(rectCells[k1].X - 7, rectCells[k1].Y), k1, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/egg"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/chickenAnimationBottomLeft2"), content.Load<Texture2D>(@"Level1/chickenAnimationBottomRight2"), content.Load<Texture2D>(@"Level1/chickenAnimationUpLeft2"), content.Load<Texture2D>(@"Level1/chickenAnimationUpRight2"), content.Load<Texture2D>(@"Level1/chickenAnimationStill2"));
+            ch.Initialize(chicken1, new Vector2(rectCells[cellPosition].X - 7, rectCells[cellPosition].Y), cellPosition, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/egg"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/chickenAnimationBottomLeft2"), content.Load<Texture2D>(@"Level1/chickenAnimationBottomRight2"), content.Load<Texture2D>(@"Level1/chickenAnimationUpLeft2"), content.Load<Texture2D>(@"Level1/chickenAnimationUpRight2"), content.Load<Texture2D>(@"Level1/chickenAnimationStill2"));
 
             chickens.Add(ch);
         }
 
-        void AddPig(int k1)
+        void AddPig(int cellPosition)
         {
             Animation pig1 = new Animation();
             Pig p = new Pig();
@@ -129,7 +129,7 @@ namespace ZenneNo
                             content.Load<Texture2D>(@"Level1/pigAnimationStill"),
                             Vector2.Zero, 58, 40, 5, 200, Color.White, true, 1f, true);
 
-            p.Initialize(pig1, new Vector2(rectCells[k1].X - 5, rectCells[k1].Y + 10), k1, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/mud"), content.Load<Texture2D>(@"Level1/mud2"), content.Load<Texture2D>(@"Level1/mudGray"), content.Load<Texture2D>(@"Level1/mudGray2"), content.Load<Texture2D>(@"Level1/buttonMud"), content.Load<Texture2D>(@"Level1/buttonMudHover"), content.Load<Texture2D>(@"Level1/buttonMudOver"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/pigAnimationStill2"));
+            p.Initialize(pig1, new Vector2(rectCells[cellPosition].X - 5, rectCells[cellPosition].Y + 10), cellPosition, content.Load<Texture2D>(@"Level1/healthBar"), content.Load<Texture2D>(@"Level1/range"), content.Load<Texture2D>(@"Level1/mud"), content.Load<Texture2D>(@"Level1/mud2"), content.Load<Texture2D>(@"Level1/mudGray"), content.Load<Texture2D>(@"Level1/mudGray2"), content.Load<Texture2D>(@"Level1/buttonMud"), content.Load<Texture2D>(@"Level1/buttonMudHover"), content.Load<Texture2D>(@"Level1/buttonMudOver"), content.Load<Texture2D>(@"Level1/upgrade"), content.Load<Texture2D>(@"Level1/upgradeHover"), content.Load<Texture2D>(@"Level1/upgradeGray"), currentTotalGameTime, content.Load<Texture2D>(@"Level1/pigAnimationStill2"));
 
             pigs.Add(p);
         }
@@ -165,24 +165,24 @@ namespace ZenneNo
                 {
                     // Codes 1-5 map to worker, hammersmith, SDUX4, dogroid and boss; any other
                     // code spawns nothing but still advances orderCounter.
-                    int a = waves[waveCounter - 1].order[waves[waveCounter - 1].orderCounter];
-                    if (a == 1)
+                    int enemyType = waves[waveCounter - 1].order[waves[waveCounter - 1].orderCounter];
+                    if (enemyType == 1)
                     {
                         AddWorker();
                     }
-                    else if (a == 2)
+                    else if (enemyType == 2)
                     {
                         AddHammersmith();
                     }
-                    else if (a == 3)
+                    else if (enemyType == 3)
                     {
                         AddSDUX4();
                     }
-                    else if (a == 4)
+                    else if (enemyType == 4)
                     {
                         AddDogroid();
                     }
-                    else if (a == 5)
+                    else if (enemyType == 5)
                     {
                         AddBoss();
                     }

@@ -16,7 +16,7 @@ namespace ZenneNo
 
 	
         public static SoundEffect explosionSound;
-        public static SoundEffect cannonThrowSound2; 
+        public static SoundEffect cannonThrowSound; 
 
         ContentManager content;
         SpriteFont gameFont;
@@ -112,7 +112,7 @@ namespace ZenneNo
             imgPauseHover = content.Load<Texture2D>("MenuItems/deliveryPauseHover");
 
             explosionSound = content.Load<SoundEffect>("Sounds/explosionSound");
-            cannonThrowSound2 = content.Load<SoundEffect>("Sounds/cannonThrowSound"); 
+            cannonThrowSound = content.Load<SoundEffect>("Sounds/cannonThrowSound"); 
 
             gameFont = content.Load<SpriteFont>("gamefont");
 			imgBg = content.Load<Texture2D>("Level1/Level1Delivery");

@@ -24,7 +24,7 @@ namespace ZenneNo
 
         Viewport viewport;
 
-        Rectangle fullscreen, rectRetry, rectMainMenu;
+        Rectangle rectPopUp, rectRetry, rectMainMenu;
 
         Texture2D imgRetry, imgRetryTemp, imgRetryHover, imgMenu, imgMenuTemp, imgMenuHover;
         /// <summary>
@@ -56,12 +56,12 @@ namespace ZenneNo
             viewport = ScreenManager.GraphicsDevice.Viewport;
             // Centres the pop-up. For example, a 1280x720 viewport and an 800x600 texture give X =
             // 240 and Y = 60.
-            fullscreen = new Rectangle((viewport.Width/2) - (backgroundTexture.Width/2),(viewport.Height/2) - (backgroundTexture.Height/2), backgroundTexture.Width, backgroundTexture.Height);
+            rectPopUp = new Rectangle((viewport.Width/2) - (backgroundTexture.Width/2),(viewport.Height/2) - (backgroundTexture.Height/2), backgroundTexture.Width, backgroundTexture.Height);
 
             // Both buttons are 300x100 at offsets from the pop-up's corner. Retry sits at +200 and
             // menu at +360, leaving a 60-pixel gap.
-            rectRetry = new Rectangle(fullscreen.X + 200, fullscreen.Y + 200, 300, 100);
-            rectMainMenu = new Rectangle(fullscreen.X + 200, fullscreen.Y + 360, 300, 100);
+            rectRetry = new Rectangle(rectPopUp.X + 200, rectPopUp.Y + 200, 300, 100);
+            rectMainMenu = new Rectangle(rectPopUp.X + 200, rectPopUp.Y + 360, 300, 100);
 
         }
 
@@ -129,7 +129,7 @@ namespace ZenneNo
             // while the buttons stay at full colour.
             spriteBatch.Draw(
                 backgroundTexture,
-                fullscreen,
+                rectPopUp,
                 new Color(TransitionAlpha, TransitionAlpha, TransitionAlpha));
             
             spriteBatch.Draw(imgRetry,rectRetry,Color.White);

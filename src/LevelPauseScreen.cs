@@ -24,7 +24,7 @@ namespace ZenneNo
       
         Texture2D backgroundTexture; 
         Viewport viewport; 
-        Rectangle fullscreen;
+        Rectangle rectPopUp;
         Rectangle rectResume; 
         Rectangle rectMainMenu; 
         Rectangle rectAchievements; 
@@ -85,14 +85,14 @@ namespace ZenneNo
             imgAchievementsHover = content.Load<Texture2D>("MenuItems/achievementsHover");
 
             viewport = ScreenManager.GraphicsDevice.Viewport;
-            // Named fullscreen but sized to the popup texture, centred in the viewport; the
+            // Sized to the popup texture and centred in the viewport; the
             // buttons are placed relative to it.
-            fullscreen = new Rectangle(viewport.Width / 2 - backgroundTexture.Width / 2, viewport.Height / 2 - backgroundTexture.Height / 2,backgroundTexture.Width,backgroundTexture.Height);
-            rectResume = new Rectangle(fullscreen.X+270, fullscreen.Y+260, imgResume.Width, imgResume.Height);
+            rectPopUp = new Rectangle(viewport.Width / 2 - backgroundTexture.Width / 2, viewport.Height / 2 - backgroundTexture.Height / 2,backgroundTexture.Width,backgroundTexture.Height);
+            rectResume = new Rectangle(rectPopUp.X+270, rectPopUp.Y+260, imgResume.Width, imgResume.Height);
             // Uses the menu texture's size, so the hit area matches the achievements image only
             // when both textures are the same size.
-            rectAchievements = new Rectangle(fullscreen.X + 270, fullscreen.Y+340, imgMenu.Width, imgMenu.Height);
-            rectMainMenu = new Rectangle(fullscreen.X + 270, fullscreen.Y+420, imgMenu.Width, imgMenu.Height);
+            rectAchievements = new Rectangle(rectPopUp.X + 270, rectPopUp.Y+340, imgMenu.Width, imgMenu.Height);
+            rectMainMenu = new Rectangle(rectPopUp.X + 270, rectPopUp.Y+420, imgMenu.Width, imgMenu.Height);
 
         }
 
@@ -199,9 +199,9 @@ namespace ZenneNo
          
             SpriteBatch spriteBatch = ScreenManager.SpriteBatch;
             spriteBatch.Begin();
-            spriteBatch.Draw(backgroundTexture, fullscreen, new Color(TransitionAlpha, TransitionAlpha, TransitionAlpha));
+            spriteBatch.Draw(backgroundTexture, rectPopUp, new Color(TransitionAlpha, TransitionAlpha, TransitionAlpha));
             // The title is drawn at a fixed offset inside the popup, above the three buttons.
-            spriteBatch.DrawString(pauseFont, "Pause", new Vector2(fullscreen.X + 285, fullscreen.Y + 175), Color.Black);
+            spriteBatch.DrawString(pauseFont, "Pause", new Vector2(rectPopUp.X + 285, rectPopUp.Y + 175), Color.Black);
             spriteBatch.Draw(imgResume, rectResume, Color.White);
             spriteBatch.Draw(imgMenu, rectMainMenu, Color.White);
             spriteBatch.Draw(imgAchievements, rectAchievements, Color.White);
