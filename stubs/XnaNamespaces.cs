@@ -3,6 +3,5 @@
 namespace Microsoft.Xna.Framework.GamerServices { }
 namespace Microsoft.Xna.Framework.Net { }
 namespace Microsoft.Xna.Framework.Storage { }
-namespace Microsoft.Xna.Framework.Video { }
 namespace Awesomium.Core { }
 namespace Awesomium.Xna { }
