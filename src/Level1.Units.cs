@@ -83,8 +83,8 @@ namespace ZenneNo
         }
 
         /// <summary>
-        /// cellPosition indexes rectCells; the cow is offset from that cell so its 154x130 sprite lines up
-        /// with it.
+        /// cellPosition indexes rectCells; the cow is offset from that cell so its 154x130 sprite
+        /// lines up with it.
         /// </summary>
         void AddCow(int cellPosition)
         {

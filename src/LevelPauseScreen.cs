@@ -85,8 +85,8 @@ namespace ZenneNo
             imgAchievementsHover = content.Load<Texture2D>("MenuItems/achievementsHover");
 
             viewport = ScreenManager.GraphicsDevice.Viewport;
-            // Sized to the popup texture and centred in the viewport; the
-            // buttons are placed relative to it.
+            // Sized to the popup texture and centred in the viewport; the buttons are placed
+            // relative to it.
             rectPopUp = new Rectangle(viewport.Width / 2 - backgroundTexture.Width / 2, viewport.Height / 2 - backgroundTexture.Height / 2,backgroundTexture.Width,backgroundTexture.Height);
             rectResume = new Rectangle(rectPopUp.X+270, rectPopUp.Y+260, imgResume.Width, imgResume.Height);
             // Uses the menu texture's size, so the hit area matches the achievements image only
